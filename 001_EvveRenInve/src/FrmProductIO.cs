@@ -774,6 +774,7 @@ namespace EvveRen.Inve
             {
                 frmProductIn_dFind frm = new frmProductIn_dFind();
                 frm.IsOI = false;
+                frm.WhId = lokWhId.EditValue;
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     DataTable tb = frm.ReturnDateTable;

@@ -15,10 +15,7 @@ namespace EvveRen.Base.DataSet {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class CalendarRow : global::System.Data.DataRow {
-            
-            private CalendarDataTable tableCalendar;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int Sat2 {
