@@ -24,7 +24,7 @@ CREATE TABLE dbo.ModulePopedom (
 GO
 
 -- Organisation rights: user UID may see organisation OrganCode of class OrganClass
--- (OrganCategoryEnum: 1 department = DeptId, 2 work centre = WcCode, 3 warehouse = WhId as text).
+-- (OrganCategoryEnum: 2 work centre = WcCode, 3 warehouse = WhId as text).
 -- OrganCode '*' grants every organisation of that class, also ones created later.
 CREATE TABLE dbo.OrganPopedom (
     UID int NOT NULL,

@@ -180,3 +180,53 @@ BEGIN
        OR EXISTS (SELECT 1 FROM deleted D WHERE D.QcNo = ProductQc_d.QcNo AND D.CryID = ProductQc_d.CryID)
 END
 GO
+
+-- Header deletes: the forms delete only the header row (delete BreakPlate_m/ClientOrder/ManuDispatch_m/
+-- ManuGuage_m/ProductQc_m WHERE key), so its lines go with it. Otherwise they would stay behind and
+-- come back under a reused number (the MD-/MG-/CK- generators hand out MAX+1 again, and re-splitting a
+-- plate makes the same PlateNo keys again).
+CREATE TRIGGER dbo.tr_BreakPlate_m_Delete ON dbo.BreakPlate_m
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    DELETE FROM dbo.BreakPlate_d WHERE BrpId IN (SELECT BrpId FROM deleted)
+END
+GO
+
+CREATE TRIGGER dbo.tr_ClientOrder_Delete ON dbo.ClientOrder
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    DELETE FROM dbo.Worksheet WHERE OrderNo IN (SELECT OrderNo FROM deleted)
+END
+GO
+
+CREATE TRIGGER dbo.tr_ManuDispatch_m_Delete ON dbo.ManuDispatch_m
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    DELETE FROM dbo.ManuDispatch_d WHERE MdNo IN (SELECT MdNo FROM deleted)
+END
+GO
+
+CREATE TRIGGER dbo.tr_ManuGuage_m_Delete ON dbo.ManuGuage_m
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    DELETE FROM dbo.ManuGuage_d WHERE MgNo IN (SELECT MgNo FROM deleted)
+END
+GO
+
+CREATE TRIGGER dbo.tr_ProductQc_m_Delete ON dbo.ProductQc_m
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    DELETE FROM dbo.ProductQc_d WHERE QcNo IN (SELECT QcNo FROM deleted)
+    DELETE FROM dbo.ProductQcd_Items WHERE QcNo IN (SELECT QcNo FROM deleted)
+END
+GO

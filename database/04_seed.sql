@@ -34,8 +34,8 @@ INSERT INTO dbo.ModulePopedom (UID, ModuleId, PopedomId) VALUES
  (1, 17, 0), (1, 17, 1), (1, 17, 2)
 GO
 
--- Every organisation of every class (1 department, 2 work centre, 3 warehouse), present and future.
-INSERT INTO dbo.OrganPopedom (UID, OrganClass, OrganCode) VALUES (1, 1, '*'), (1, 2, '*'), (1, 3, '*')
+-- Every organisation of every class (OrganCategoryEnum: 2 work centre, 3 warehouse), present and future.
+INSERT INTO dbo.OrganPopedom (UID, OrganClass, OrganCode) VALUES (1, 2, '*'), (1, 3, '*')
 GO
 
 -- Dictionary groups the code asks for by code.

@@ -85,7 +85,7 @@ namespace EvveRen.Inve
         {
             // Levels come from dictionary group '1002' with DICode cast to int, matching the
             // integer PD.Level column used in the selection query.
-            FormDalTool.DevBindCmb(ref lue_Level, ManuManage.PMModules.DbConnectionString, "DIText", "DICode", false, "", "", @"SELECT Convert(int,DICode) DICode,DIText FROM dbo.IDItems WHERE IDCode='1002' ", DataSortType.Asc);
+            FormDalTool.DevBindCmb(ref lue_Level, ManuManage.PMModules.DbConnectionString, "DIText", "DICode", false, "", "", @"SELECT Convert(int,DICode) DICode,DIText FROM dbo.IDItems WHERE IDCode='1002' ", BaseEnum.DataSortType.Asc);
         }
         /// <summary>
         /// 设置控件禁用

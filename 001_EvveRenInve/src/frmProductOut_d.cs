@@ -12,7 +12,7 @@ namespace EvveRen.Inve
     /// <summary>
     /// 产品出库明细编辑窗体
     /// </summary>
-    public partial class frmProductOut_d : BaseForm.SearchBaseForm
+    public partial class frmProductOut_d : BaseLibary.BaseForm.SearchBaseForm
     {
         public frmProductOut_d()
         {
@@ -94,7 +94,7 @@ namespace EvveRen.Inve
         /// </summary>
         private void BindCmd()
         {
-            FormDalTool.DevBindCmb(ref lue_Level, PMModules.DbConnectionString, "DIText", "DICode", false, "", "", "SELECT Convert(int,DICode) DICode,DIText FROM dbo.IDItems WHERE IDCode='1002' ", BaseDefine.BaseEnum.DataSortType.DataStringDESC);
+            FormDalTool.DevBindCmb(ref lue_Level, PMModules.DbConnectionString, "DIText", "DICode", false, "", "", "SELECT Convert(int,DICode) DICode,DIText FROM dbo.IDItems WHERE IDCode='1002' ", BaseLibary.BaseDefine.BaseEnum.DataSortType.DataStringDESC);
         }
         /// <summary>
         /// 设置控件只读
@@ -213,7 +213,7 @@ namespace EvveRen.Inve
                                     WHERE prs.Qty>0 AND prs.WhId='" + WhId.ToString().Replace("'", "''") + "'";
                 // The arrays run in parallel, five entries each: field name, column header, format
                 // and width.
-                BaseForm.BrowseBaseForm BrowseForm = new BaseForm.BrowseBaseForm(PMModules.DbConnectionString, Sql, new string[] { "PioNo", "PsId", "CryNo", "T", "Qty" }, new string[]{"入库单号","成品库存ID","晶体编号","等级","库存数量"}
+                BaseLibary.BaseForm.BrowseBaseForm BrowseForm = new BaseLibary.BaseForm.BrowseBaseForm(PMModules.DbConnectionString, Sql, new string[] { "PioNo", "PsId", "CryNo", "T", "Qty" }, new string[]{"入库单号","成品库存ID","晶体编号","等级","库存数量"}
 ,new string[]{"","","","",""},new int[]{120,100,100,60,100} );       
                 BrowseForm.Text = "入库信息列表";             
                 BrowseForm.statusStripMsg.Visible = false;

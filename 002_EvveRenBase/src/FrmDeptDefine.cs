@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using EvveRen.ManuManage;
-using EvveRen.ManuManage.ManuForms;
+using EvveRen.ManuManage;
 using EvveRen.Common;
 using BaseLibary.BaseForm;
 

@@ -4,7 +4,7 @@ namespace EvveRen.Base
     using BaseLibary.BaseForm;
     using BaseLibary.DAL;
     using EvveRen.Common;
-    using EvveRen.Manage;
+    using EvveRen.ManuManage;
     using EvveRen.Base.DataSet;
     using EvveRen.ManuManage;
     using DevExpress.Utils;

@@ -77,7 +77,7 @@ namespace EvveRen.Base
 			CurrencyOvertime = (CurrencyManager)this.BindingContext[dsOvertime1, "Overtime"];
 			#endregion
 
-			EvveRen.Common.Commonality.ClearFoot(this);			
+			EvveRen.Base.Commonality.ClearFoot(this);			
 		}		
 		#region FormAddEvent
 		private void FrmOvertime_FormAddEvent(object sender, LFSEventArgs e)
@@ -220,7 +220,7 @@ namespace EvveRen.Base
 			allowEdit = PMModules.Censor.License(ModuleIdEnum.Overtime, ModulePopedomEnum.Edit);
 			if(!allowEdit)
 			{
-				EvveRen.Common.Commonality.ProcessPopedomEditBar(this);
+				EvveRen.Base.Commonality.ProcessPopedomEditBar(this);
 			}
 		}
 

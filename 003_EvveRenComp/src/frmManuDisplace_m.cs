@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms; 
 using DevExpress.XtraEditors;
 using BaseLibary;
-using BaseLibary.BaseControl;
+//using BaseLibary.BaseControl;
 using BaseLibary.BaseForm;
 using BaseLibary.DAL;
 using BaseLibary.BaseDefine;
@@ -21,7 +21,7 @@ namespace EvveRen.Comp
     /// <summary>
     /// 加工移转
     /// </summary>
-    public class frmManuDisplace_m : BaseForm.EditBaseForm
+    public class frmManuDisplace_m : EditBaseForm
     {
         private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
         private EvveRen.Comp.DataSet.ManuDisplace manuDisplace1;

@@ -48,12 +48,12 @@ namespace EvveRen.ManuManage
     }
 
     /// <summary>
-    /// 组织类别 (OrganPopedom.OrganClass)
+    /// 组织类别 (OrganPopedom.OrganClass：2 工作中心，3 仓库)
     /// </summary>
     public enum OrganCategoryEnum
     {
-        Warehouse = 1,
         WorkCentre = 2,
-        WorkerCenter = WorkCentre
+        WorkerCenter = WorkCentre,
+        Warehouse = 3
     }
 }

@@ -64,7 +64,7 @@ namespace EvveRen.ManuManage
         public bool License(ModuleIdEnum moduleId, ModulePopedomEnum popedom)
         {
             DataTable dt = SqlHelper.ExecuteDataTable(PMModules.DbConnectionString, CommandType.Text,
-                "SELECT 1 FROM dbo.UserPopedom WHERE UID = @UID AND ModuleId = @ModuleId AND PopedomId = @PopedomId",
+                "SELECT 1 FROM dbo.ModulePopedom WHERE UID = @UID AND ModuleId = @ModuleId AND PopedomId = @PopedomId",
                 new SqlParameter("@UID", userId), new SqlParameter("@ModuleId", (int)moduleId), new SqlParameter("@PopedomId", (int)popedom));
             return dt.Rows.Count > 0;
         }

@@ -59,7 +59,7 @@ namespace BaseLibary.BaseForm
 
             Controls.AddRange(new Control[] { grid, statusStripMsg, TLSP_OptManage });
             ClientSize = new Size(560, 400);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
 
         public DataRow ReturnRow

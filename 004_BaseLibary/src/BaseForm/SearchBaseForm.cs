@@ -41,7 +41,7 @@ namespace BaseLibary.BaseForm
             panelControl2.Dock = DockStyle.Fill;
             Controls.Add(panelControl2);
             Controls.Add(pnlButtons);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }

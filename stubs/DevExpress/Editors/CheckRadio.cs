@@ -34,12 +34,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        public CheckState CheckState
-        {
-            get { return EditValue == null || EditValue is DBNull ? CheckState.Unchecked : Checked ? CheckState.Checked : CheckState.Unchecked; }
-            set { Checked = value == CheckState.Checked; }
-        }
-
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); box.Focus(); }
 
         protected override void UpdateDisplay()
@@ -117,6 +111,9 @@ namespace DevExpress.XtraEditors
         {
             var p = Properties;
             if (p.Appearance.Options.UseBackColor && !p.Appearance.BackColor.IsEmpty) BackColor = p.Appearance.BackColor;
+            if (selectedIndex >= p.Items.Count) selectedIndex = -1;
+            if (selectedIndex < 0)
+                for (int i = 0; i < p.Items.Count; i++) if (Equals(p.Items[i].Value, EditValue)) { selectedIndex = i; break; }
             base.OnPropertiesChanged();
         }
 

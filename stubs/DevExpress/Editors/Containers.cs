@@ -75,8 +75,6 @@ namespace DevExpress.XtraEditors
         public PopupContainerControl() { Visible = false; }
     }
 
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
-
     public class SplitContainerControl : Control, ISupportInitialize
     {
         int position = 100, dragStart = -1;
@@ -97,7 +95,6 @@ namespace DevExpress.XtraEditors
         public bool Horizontal { get { return horizontal; } set { horizontal = value; PerformLayout(); } }
         public int SplitterPosition { get { return position; } set { position = Math.Max(0, value); PerformLayout(); } }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; Panel1.ShowCaption = Panel2.ShowCaption = value; } }
-        public SplitFixedPanel FixedPanel { get; set; } = SplitFixedPanel.Panel1;
         public void BeginInit() { }
         public void EndInit() { PerformLayout(); }
 
@@ -144,19 +141,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
             var edit = control as BaseEdit;
             if (edit != null) edit.ErrorText = errorText ?? "";
-        }
-
-        public string GetError(Control control) { var edit = control as BaseEdit; return edit == null ? "" : edit.ErrorText; }
-
-        public void ClearErrors()
-        {
-            if (ContainerControl == null) return;
-            Clear(ContainerControl);
-        }
-
-        static void Clear(Control c)
-        {
-            foreach (Control child in c.Controls) { var e = child as BaseEdit; if (e != null) e.ErrorText = ""; Clear(child); }
         }
     }
 }

@@ -56,7 +56,6 @@ namespace DevExpress.XtraEditors.Controls
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; } = true;
-        public int Width { get; set; } = 100;
     }
 
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>

@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
             if (c == null) return;
             if (dropDown == null)
             {
-                dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true, DropShadowEnabled = false };
+                dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true, DropShadowEnabled = false, AutoSize = false };
                 dropDown.Closed += (s, e) => { OnPopupClosed(content); Properties.RaiseCloseUp(this); };
             }
             if (content != c)
@@ -43,11 +43,19 @@ namespace DevExpress.XtraEditors
                 dropDown.Items.Add(host);
             }
             c.Visible = true;
-            host.Size = c.Size;
-            dropDown.Size = new Size(c.Width + 2, c.Height + 2);
             Properties.RaisePopup(this);
+            FitPopup();
             dropDown.Show(this, new Point(0, Height));
+            FitPopup(); // some controls (MonthCalendar) size themselves once their handle exists
             OnPopupShown(c);
+        }
+
+        void FitPopup()
+        {
+            if (host.Size != content.Size) host.Size = content.Size;
+            var sz = new Size(content.Width + 2, content.Height + 2);
+            if (dropDown.Size != sz) dropDown.Size = sz;
+            if (content.Location != Point.Empty) content.Location = Point.Empty;
         }
 
         public void ClosePopup() { if (IsPopupOpen) dropDown.Close(ToolStripDropDownCloseReason.CloseCalled); }
@@ -100,7 +108,7 @@ namespace DevExpress.XtraEditors
                     ClosePopup();
                     EditValue = d;
                 };
-                calendar.Size = calendar.PreferredSize.IsEmpty ? new Size(180, 160) : calendar.PreferredSize;
+
             }
             DateTime t;
             var sel = RepositoryItemDateEdit.TryGetDate(EditValue, out t) ? t.Date : DateTime.Today;
@@ -177,14 +185,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value < 0 ? (object)DBNull.Value : Properties.GetKeyValue(value); }
         }
 
-        public object GetColumnValue(string fieldName)
-        {
-            int i = ItemIndex;
-            return i < 0 ? null : RepositoryItemLookUpEditBase.GetMemberValue(Properties.GetRows()[i], fieldName);
-        }
-
-        public object GetSelectedDataRow() { int i = ItemIndex; return i < 0 ? null : Properties.GetRows()[i]; }
-
         string[] ColumnFields()
         {
             var p = Properties;
@@ -241,7 +241,7 @@ namespace DevExpress.XtraEditors
             }
             if (fields.Length == 1) list.Columns[0].Width = Math.Max(list.Columns[0].Width, Width - 6);
             list.EndUpdate();
-            int rowH = list.Font.Height + 5, n = Math.Max(1, Math.Min(rows.Count, p.DropDownRows < 1 ? 7 : p.DropDownRows));
+            int rowH = list.Font.Height + 9, n = Math.Max(1, Math.Min(rows.Count, p.DropDownRows < 1 ? 7 : p.DropDownRows));
             list.Size = new Size(Math.Max(Width, w + 24), n * rowH + (p.ShowHeader ? rowH + 4 : 4) + 2);
             int idx = ItemIndex;
             if (idx >= 0 && idx < list.Items.Count) { list.Items[idx].Selected = true; list.Items[idx].Focused = true; list.EnsureVisible(idx); }

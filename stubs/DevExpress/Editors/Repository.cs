@@ -125,7 +125,6 @@ namespace DevExpress.XtraEditors.Repository
             Buttons.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
         public EditorButtonCollection Buttons { get; }
-        public bool TextEditStyleReadOnly { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         protected internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
         protected internal override BaseEdit NewEditor() { return new ButtonEdit(); }
@@ -303,7 +302,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool ShowHeader { get; set; } = true;
-        public bool ShowFooter { get; set; } = true;
         public int DropDownRows { get; set; } = 7;
         protected internal override BaseEdit NewEditor() { return new LookUpEdit(); }
     }

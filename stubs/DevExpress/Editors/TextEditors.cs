@@ -17,8 +17,7 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
-            Box = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, Dock = DockStyle.Fill, BackColor = SystemColors.Window };
-            Padding = new Padding(3, 3, 1, 1);
+            Box = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, BackColor = SystemColors.Window };
             Controls.Add(Box);
             Box.TextChanged += BoxTextChanged;
             Box.KeyPress += BoxKeyPress;
@@ -34,12 +33,16 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
 
-        public override bool IsEditorActive => focused;
-        public void SelectAll() { Box.SelectAll(); }
-        public int SelectionStart { get { return Box.SelectionStart; } set { Box.SelectionStart = value; } }
-        public int SelectionLength { get { return Box.SelectionLength; } set { Box.SelectionLength = value; } }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Box.Focus(); }
+
+        protected override void LayoutMain(Rectangle area)
+        {
+            if (Box == null) return;
+            if (Box.Multiline) { Box.SetBounds(area.X + 2, area.Y + 1, Math.Max(0, area.Width - 2), Math.Max(0, area.Height - 2)); return; }
+            int h = Box.PreferredHeight;
+            Box.SetBounds(area.X + 2, area.Y + Math.Max(0, (area.Height - h) / 2), Math.Max(0, area.Width - 3), Math.Min(h, area.Height));
+        }
 
         protected override void OnPropertiesChanged()
         {
@@ -162,11 +165,11 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditorButtonPressed(EditorButton button, int part)
         {
             if (!Box.Focused && CanFocus) Box.Focus();
-            PerformButtonClick(button);
+            PerformClick(button);
         }
 
         // Raises ButtonClick (on the editor and on its Properties) as a click on the button does.
-        public void PerformButtonClick(EditorButton button)
+        public void PerformClick(EditorButton button)
         {
             var e = new ButtonPressedEventArgs(button);
             ButtonClick?.Invoke(this, e);

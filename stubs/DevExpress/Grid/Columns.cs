@@ -33,9 +33,9 @@ namespace DevExpress.XtraGrid.Columns
         int width = 75, visibleIndex = -1;
         string caption = "", fieldName = "";
         RepositoryItem columnEdit;
-        internal GridView View;
-        internal int Order;
-        internal RepositoryItem DefaultEdit;
+        internal GridView View { get; set; }
+        internal int Order { get; set; }
+        internal RepositoryItem DefaultEdit { get; set; }
 
         public GridColumn()
         {
@@ -118,6 +118,13 @@ namespace DevExpress.XtraGrid.Columns
 
         protected override void InsertItem(int index, GridColumn item)
         {
+            if (view.AutoColumns && !view.Populating)
+            {
+                view.AutoColumns = false;
+                foreach (var c in this) c.View = null;
+                Items.Clear();
+                index = 0;
+            }
             item.View = view;
             item.Order = counter++;
             base.InsertItem(index, item);
@@ -151,7 +158,7 @@ namespace DevExpress.XtraGrid.Columns
         readonly GridView view;
         public GridColumnSortInfoCollection(GridView view) { this.view = view; }
         public void AddRange(GridColumnSortInfo[] sortInfos) { foreach (var s in sortInfos) Add(s); }
-        public void ClearAndAddRange(GridColumnSortInfo[] sortInfos) { Items.Clear(); AddRange(sortInfos); }
+        public void ClearAndAddRange(GridColumnSortInfo[] sortInfos) { Items.Clear(); foreach (var s in sortInfos) Items.Add(s); view.OnSortChanged(); }
         protected override void InsertItem(int index, GridColumnSortInfo item) { base.InsertItem(index, item); view.OnSortChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); view.OnSortChanged(); }
         protected override void ClearItems() { base.ClearItems(); view.OnSortChanged(); }

@@ -146,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth { get { return columnAutoWidth; } set { columnAutoWidth = value; View?.OnLayoutChanged(); } }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
-        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
     public class GridViewAppearances

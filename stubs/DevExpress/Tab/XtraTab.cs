@@ -56,7 +56,7 @@ namespace DevExpress.XtraTab
 
     public class XtraTabControl : Control, ISupportInitialize
     {
-        XtraTabPage selected;
+        XtraTabPage selected, pending;
         DefaultBoolean showTabHeader = DefaultBoolean.Default;
 
         public XtraTabControl()
@@ -78,12 +78,19 @@ namespace DevExpress.XtraTab
             get { return selected; }
             set
             {
-                if (value == selected || (value != null && !TabPages.Contains(value))) return;
-                var prev = selected;
-                selected = value;
-                UpdatePages();
-                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, selected));
+                if (value != null && !TabPages.Contains(value)) { pending = value; return; }
+                pending = null;
+                SelectPage(value);
             }
+        }
+
+        void SelectPage(XtraTabPage value)
+        {
+            if (value == selected) return;
+            var prev = selected;
+            selected = value;
+            UpdatePages();
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, selected));
         }
 
         public int SelectedTabPageIndex
@@ -106,11 +113,12 @@ namespace DevExpress.XtraTab
         // Keeps a visible page selected after a page is added, removed, hidden or shown.
         internal void PageChanged(XtraTabPage page)
         {
+            if (pending != null && TabPages.Contains(pending) && pending.PageVisible) { SelectedTabPage = pending; return; }
             if (selected == null || !TabPages.Contains(selected) || !selected.PageVisible)
             {
                 XtraTabPage next = null;
                 foreach (var p in TabPages) if (p.PageVisible) { next = p; break; }
-                if (next != selected) { SelectedTabPage = next; return; }
+                if (next != selected) { SelectPage(next); return; }
             }
             UpdatePages();
         }

@@ -129,7 +129,7 @@ namespace SqlServerStandIn.Engine
                         {
                             decimal d = v is double db ? (decimal)db : Convert.ToDecimal(Num(v), Inv);
                             int s = t.T == SqlDbType.Decimal ? t.Scale : 4;
-                            return Math.Round(d, s, MidpointRounding.AwayFromZero);
+                            return Math.Round(d, s, MidpointRounding.AwayFromZero) + new decimal(0, 0, 0, false, (byte)Math.Min(s, 28));
                         }
                     case SqlDbType.Float: return Convert.ToDouble(Num(v), Inv);
                     case SqlDbType.Real: return Convert.ToSingle(Num(v), Inv);
@@ -141,9 +141,7 @@ namespace SqlServerStandIn.Engine
                         return v is byte[] ? v : Encoding.UTF8.GetBytes(v.ToString());
                     default:
                         {
-                            string s = v is string str ? str : v is double dd ? FloatToString(dd) : Convert.ToString(v, Inv);
-                            if ((t.T == SqlDbType.Char || t.T == SqlDbType.NChar) && t.Len > 0 && s.Length < t.Len) s = s.PadRight(t.Len);
-                            return s;
+                            return v is string str ? str : v is double dd ? FloatToString(dd) : Convert.ToString(v, Inv);
                         }
                 }
             }
