@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using BaseLibary;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using EvveRen.ManuManage;
 
 namespace EvveRen.Inve

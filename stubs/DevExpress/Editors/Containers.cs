@@ -145,7 +145,3 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     }
 }
 
-namespace DevExpress.XtraPrinting
-{
-    internal static class PrintingNamespace { }
-}

@@ -179,14 +179,3 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     }
 }
 
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    // The namespace is imported by a form; no type of it is used.
-    public sealed class LayoutView { LayoutView() { } }
-}
-
-namespace DevExpress.XtraPrinting
-{
-    // The namespace is imported by a form; no type of it is used.
-    public sealed class PrintingSystem { PrintingSystem() { } }
-}

@@ -67,7 +67,7 @@ namespace EvveRen.Tests
                 string p = Path.Combine(d.FullName, name);
                 if (Directory.Exists(p) && d.GetFiles("EvveRen.slnx").Length > 0) return p;
             }
-            throw new DirectoryNotFoundException(name);
+            return Path.Combine(Environment.GetEnvironmentVariable("EVVEREN_ROOT") ?? "/work/main", name);
         }
 
         public void Dispose()
