@@ -171,7 +171,7 @@ namespace EvveRen.Inve
                     break;
                 case FormType.NormalOutFromType:
                     TB_ProductOut_d = ds_ProductIO1.Tables["ProductOut_d"];
-                    selectsql = @"select PoId, ProductOut_d.PioNo, ProductOut_d.PsId,prs.Qty RQty ,ProductOut_d.Qty, CryNo, [Level] from dbo.ProductOut_d 
+                    selectsql = @"select PoId, ProductIn_d.PioNo, ProductOut_d.PsId,prs.Qty RQty ,ProductOut_d.Qty, CryNo, [Level] from dbo.ProductOut_d 
                     left join dbo.ProductStore prs on prs.PsId=ProductOut_d.PsId
                     left join dbo.ProductIn_d on prs.PIId = ProductIn_d.PIId 
                     left join dbo.ProductQc_d on ProductIn_d.CryID = ProductQc_d.CryID AND ProductIn_d.QcNo=ProductQc_d.QcNo

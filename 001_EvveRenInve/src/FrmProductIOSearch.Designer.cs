@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-//using BaseLibary.DBUtility;
 using EvveRen.ManuManage;
 
 namespace EvveRen.Inve

@@ -166,7 +166,7 @@ namespace EvveRen.Inve
             // Runs even when the quantity box is empty, so Convert.ToDecimal gets an empty string
             // or null EditValue and throws rather than flagging an error. Leaving the box blank
             // reaches this line too.
-            if (Convert.ToDecimal(this.spin_Qry.EditValue.ToString()) > Convert.ToDecimal(this.txt_QryQc.Text.ToString().Trim()))
+            if (!re && Convert.ToDecimal(this.spin_Qry.EditValue.ToString()) > Convert.ToDecimal(this.txt_QryQc.Text.ToString().Trim()))
             {
                 spin_Qry.ErrorText = "入库数量不允许大于品检数量！";
                 re = true;

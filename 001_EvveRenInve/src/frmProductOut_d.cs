@@ -167,7 +167,7 @@ namespace EvveRen.Inve
                         // quantity fails the next check.
                         _InventoryQty = Convert.ToDecimal(_dtStore.Rows[0]["Qty"].ToString());
                     }
-                    if (Convert.ToDecimal(this.spin_Qty.EditValue.ToString()) > _InventoryQty)
+                    if (!IsReturn && Convert.ToDecimal(this.spin_Qty.EditValue.ToString()) > _InventoryQty)
                     {
                         // This message replaces any earlier error text set on spin_Qty by the
                         // checks above.

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Data;
 using DevExpress.XtraEditors.Controls;
 using BaseLibary.BaseForm;
-//using BaseLibary.Help;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 

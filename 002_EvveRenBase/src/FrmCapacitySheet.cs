@@ -12,7 +12,6 @@ using BaseLibary.DAL;
 using DevExpress.XtraEditors;
 using EvveRen.Common;
 using EvveRen.ManuManage;
-//using BaseLibary.CreateReport;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;

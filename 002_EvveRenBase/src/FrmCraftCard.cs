@@ -8,8 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using BaseLibary.BaseDefine;
 using BaseLibary.BaseForm;
-//using BaseLibary.BaseClass;
-//using BaseLibary.Public;
 using BaseLibary.DAL;
 using DevExpress.XtraEditors;
 using BaseLibary;

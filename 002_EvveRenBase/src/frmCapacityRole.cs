@@ -233,7 +233,7 @@ namespace EvveRen.Base
 
         private void 刷新树ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CommonOper.BindWorkstage(ref this.Trvw_Navigation, null);
+            CommonOper.BindCapacityRole(ref this.Trvw_Navigation, null);
         }
 
         private void 全部展开ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using BaseLibary.BaseForm;
 using BaseLibary;
 using BaseLibary.DAL;
-//using BaseLibary.PublicFun;
 using static BaseLibary.BaseDefine.BaseEnum;
 using EvveRen.Base;
 using EvveRen.Common;

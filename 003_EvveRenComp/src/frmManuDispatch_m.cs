@@ -1065,6 +1065,7 @@ namespace EvveRen.Comp
             // 
             // memo_DelayNote
             // 
+            this.memo_DelayNote.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.manuDispatch1, "ManuDispatch_m.DelayNote", true));
             this.memo_DelayNote.Location = new System.Drawing.Point(85, 110);
             this.memo_DelayNote.Name = "memo_DelayNote";
             this.memo_DelayNote.Properties.MaxLength = 100;
@@ -1134,6 +1135,7 @@ namespace EvveRen.Comp
             // 
             // memo_Memo
             // 
+            this.memo_Memo.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.manuDispatch1, "ManuDispatch_m.Memo", true));
             this.memo_Memo.Location = new System.Drawing.Point(85, 144);
             this.memo_Memo.Name = "memo_Memo";
             this.memo_Memo.Properties.MaxLength = 100;
@@ -1852,6 +1854,7 @@ namespace EvveRen.Comp
             {
                 drNewOpt["PlateNo"] = gridView2.GetFocusedDataRow()["PlateNo"].ToString().Trim();
                 drNewOpt["MgId"] = gridView2.GetFocusedDataRow()["MgId"].ToString().Trim();
+                drNewOpt["DpNum"] = SqlHelper.ExecuteDataTable(PMModules.DbConnectionString, CommandType.Text, "SELECT isnull(MAX(DpNum),0)+1 DpNum FROM  dbo.ManuDispatch_m where PlateNo= @PlateNo ", new SqlParameter[] { new SqlParameter("@PlateNo", drNewOpt["PlateNo"]) }).Rows[0]["DpNum"];
             }
             // Both tables are emptied before the new row is added, so the save writes a single
             // header.
@@ -1897,7 +1900,7 @@ namespace EvveRen.Comp
                 GetData(" WHERE 1=2 ");
                 // An empty argument drops the work-centre filter in the normal mode. In unsettled
                 // mode it matches WcCode = ''.
-                GetPlANData(string.Empty);
+                SetReadOnly(true);
 
             }
             else
@@ -1958,6 +1961,7 @@ namespace EvveRen.Comp
             htTables.Add(1, selectSql1);
             if (FormDalTool.AutoUpdateDataSet(htTables, PMModules.DbConnectionString))
             {
+                CurrFormEditMode = BaseLibary.BaseDefine.BaseEnum.FormEditMode.Format;
                 SetReadOnly(true);
             }
             else

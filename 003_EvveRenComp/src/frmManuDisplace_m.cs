@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms; 
 using DevExpress.XtraEditors;
 using BaseLibary;
-//using BaseLibary.BaseControl;
 using BaseLibary.BaseForm;
 using BaseLibary.DAL;
 using BaseLibary.BaseDefine;

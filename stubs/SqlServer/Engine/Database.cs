@@ -236,7 +236,8 @@ namespace SqlServerStandIn.Engine
         {
             switch (f)
             {
-                case "getdate": return DateTime.Now;
+                // datetime keeps 1/300 s: a stored GETDATE() then equals its value read back (WHERE col = @read).
+                case "getdate": { DateTime n = DateTime.Now; return n.Date.AddMilliseconds(Math.Round(Math.Round(n.TimeOfDay.TotalMilliseconds * 0.3) / 0.3)); }
                 case "nz": if (!N(a[1]) && Convert.ToDouble(a[1] is string zs ? (object)double.Parse(zs, Inv) : a[1], Inv) == 0) throw new SqlServerError(8134, "Divide by zero error encountered."); return a[1];
                 case "getutcdate": return DateTime.UtcNow;
                 case "dt": return N(a[1]) ? null : (object)(a.Length > 2 && (string)a[2] == "date" ? D(a[1]).Date : D(a[1]));
