@@ -181,6 +181,20 @@ BEGIN
 END
 GO
 
+-- tr_ProductOut_d_Store: the stock-out save takes a new line's quantity off its stock row itself; a changed
+-- or removed line (voucher edit or delete) gives back the difference.
+CREATE TRIGGER dbo.tr_ProductOut_d_Store ON dbo.ProductOut_d
+AFTER UPDATE, DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+    UPDATE dbo.ProductStore
+    SET Qty = Qty + ISNULL((SELECT SUM(D.Qty) FROM deleted D WHERE D.PsId = ProductStore.PsId), 0)
+                  - ISNULL((SELECT SUM(I.Qty) FROM inserted I WHERE I.PsId = ProductStore.PsId), 0)
+    WHERE PsId IN (SELECT PsId FROM deleted)
+END
+GO
+
 -- Header deletes: the forms delete only the header row (delete BreakPlate_m/ClientOrder/ManuDispatch_m/
 -- ManuGuage_m/ProductQc_m WHERE key), so its lines go with it. Otherwise they would stay behind and
 -- come back under a reused number (the MD-/MG-/CK- generators hand out MAX+1 again, and re-splitting a

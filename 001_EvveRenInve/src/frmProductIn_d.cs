@@ -166,7 +166,7 @@ namespace EvveRen.Inve
             // Runs even when the quantity box is empty, so Convert.ToDecimal gets an empty string
             // or null EditValue and throws rather than flagging an error. Leaving the box blank
             // reaches this line too.
-            if (!re && Convert.ToDecimal(this.spin_Qry.EditValue.ToString()) > Convert.ToDecimal(this.txt_QryQc.Text.ToString().Trim()))
+            if (!re && Convert.ToDecimal(this.spin_Qry.EditValue.ToString()) > Convert.ToDecimal(this.txt_QryQc.Tag ?? this.txt_QryQc.Text.ToString().Trim()))
             {
                 spin_Qry.ErrorText = "入库数量不允许大于品检数量！";
                 re = true;
@@ -228,6 +228,7 @@ namespace EvveRen.Inve
                         this.txt_CryNo.Text = Drv["CryNo"].ToString().Trim();
                         this.lue_Level.EditValue = Drv["Level"];
                         this.txt_QryQc.Text = Drv["Qty"].ToString().Trim();
+                        this.txt_QryQc.Tag = Drv["CQty"];
                         // The received quantity defaults to what is still unreceived, not to the
                         // full inspected quantity, so a second stock-in for the same line starts
                         // at the remainder.

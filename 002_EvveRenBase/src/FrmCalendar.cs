@@ -173,7 +173,7 @@ namespace EvveRen.Base
                         ds_Base1.AcceptChanges();
                         // The parent of a calendar node is the root, so rebinding it rebuilds the
                         // calendar list without the deleted entry.
-                        BindTree((NodeCalendar)Trvw_Navigation.SelectedNode.Parent);
+                        BindTree((NodeCalendar)Trvw_Navigation.Nodes[0]);
                     }
                     catch(SqlException er)
                     {

@@ -797,7 +797,7 @@ namespace EvveRen.Base
 						   gridView1.GetDataRow(i)["TeId"].ToString().Trim())
 						{
 							MessageBox.Show("同一产能类别中工艺不允许重复！");
-							gridView1.GetFocusedDataRow()["TeId"] = System.DBNull.Value;
+							gridView1.GetFocusedDataRow()["TeId"] = -1;
 						}
 					}
 				}

@@ -246,6 +246,7 @@ namespace EvveRen.Base
                         e.Cancel = true;
                         return;     //操作失败
                     }
+                    Trvw_Navigation.SelectedNode = Trvw_Navigation.Nodes[0];
                     #endregion
                 }
                 else
@@ -294,6 +295,7 @@ namespace EvveRen.Base
                 CurrencyCrCardAccessList.EndCurrentEdit();
                 CurrencyCrCardDiagram.EndCurrentEdit();
                 CurrencyWorkCentre.EndCurrentEdit();
+                gridView1_FocusedRowChanged(gridView1, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(gridView1.FocusedRowHandle, DevExpress.XtraGrid.GridControl.InvalidRowHandle));
 
                 txt_gykmc.EditValue = Commonality.FiltrateText(txt_gykmc.EditValue.ToString(), 60);
 
@@ -376,7 +378,7 @@ namespace EvveRen.Base
                     RefreshTreeView(Trvw_Navigation.SelectedNode);
                     // After a successful save the selection moves back to the root node, which
                     // reloads the list of cards.
-                    if (Trvw_Navigation.SelectedNode.Level != 0)
+                    if (Trvw_Navigation.SelectedNode != null && Trvw_Navigation.SelectedNode.Level != 0)
                     {
                         Trvw_Navigation.SelectedNode = Trvw_Navigation.SelectedNode.Parent;
                     }
@@ -500,7 +502,7 @@ namespace EvveRen.Base
             txt_gykmc.Properties.ReadOnly = bl;//工艺卡名称
             // In read-only mode the page grid is locked together with its delete menu, and
             // document upload is disabled.
-            Commonality.GridViewProperty(gridView1, bl, bl, gridControl1, toolStripMenuItem2);
+            Commonality.GridViewProperty(gridView1, bl, !bl, gridControl1, toolStripMenuItem2);
             tool_Add.Enabled = !bl;
             // The work-centre grid never allows rows to be added or removed. Only the ticks follow
             // the read-only flag.
@@ -544,7 +546,7 @@ namespace EvveRen.Base
                     break;
 
             }
-            if (Equals(this.gridView1.RowCount, 1))
+            if (Equals(this.gridView1.RowCount, 0))
             {
                 MessageBox.Show("请输入页号");
                 return false;
@@ -622,7 +624,7 @@ namespace EvveRen.Base
                         {
                             // Reaching the existing-number check means the value has changed, so a
                             // row is never rejected for keeping its own page number.
-                            if (System.Convert.ToInt32(ds_Base1.Tables["CrCardDiagram"].Rows[gridView1.FocusedRowHandle]["PageNo"].ToString().Trim()) != temp)
+                            if (System.Convert.ToInt32(gridView1.GetFocusedDataRow()["PageNo"].ToString().Trim()) != temp)
                             {
                                 //判断输入序号是否存在
                                 if (ds_Base1.Tables["CrCardDiagram"].Select("PageNo=" + temp).Length > 0)
@@ -657,7 +659,7 @@ namespace EvveRen.Base
             // While editing, the ticks in the work-centre grid belong to the page being left. So
             // that page's access rows are rebuilt from the ticks before the view moves to the new
             // page.
-            if ((CurrFormEditMode == FormEditMode.AfterEdit || CurrFormEditMode == FormEditMode.AfterAdd) && gridView1.GetDataRow(e.PrevFocusedRowHandle) != null)
+            if ((CurrFormEditMode == FormEditMode.AfterEdit || CurrFormEditMode == FormEditMode.AfterAdd) && e.PrevFocusedRowHandle != e.FocusedRowHandle && gridView1.GetDataRow(e.PrevFocusedRowHandle) != null)
             {
                 // The loop runs backwards so that deleting rows does not shift the rows still to
                 // be visited. Rows already deleted are skipped, because reading their fields would
@@ -742,7 +744,7 @@ namespace EvveRen.Base
             saveFileDialog1.Title = "选择路径保存工艺卡文档";
             saveFileDialog1.FileName = string.Empty;
             // FileType "1" means a Word document. Any other value is treated as an Excel sheet.
-            if (ds_Base1.Tables["CrCardDiagram"].Rows[gridView1.FocusedRowHandle]["FileType"].ToString().Trim() == "1")
+            if (gridView1.GetFocusedDataRow()["FileType"].ToString().Trim() == "1")
             {
                 saveFileDialog1.Filter = "(*.doc)|*.doc";
             }
@@ -765,10 +767,10 @@ namespace EvveRen.Base
             try
             {
                 fs.Read(byData, 0, (int)fs.Length);
-                ds_Base1.Tables["CrCardDiagram"].Rows[gridView1.FocusedRowHandle]["WordFile"] = byData;
+                gridView1.GetFocusedDataRow()["WordFile"] = byData;
                 // The file type is taken from the dialog filter chosen: 1 for *.doc, 2 for *.xls.
                 // The download side relies on this mapping.
-                ds_Base1.Tables["CrCardDiagram"].Rows[gridView1.FocusedRowHandle]["FileType"] = openFileDialog1.FilterIndex.ToString();
+                gridView1.GetFocusedDataRow()["FileType"] = openFileDialog1.FilterIndex.ToString();
                 MessageBox.Show("添加成功！", "信息提示");
             }
             catch (Exception exp)
@@ -790,7 +792,7 @@ namespace EvveRen.Base
             try
             {
                 // WordFile is expected to hold a byte array.
-                byData = ds_Base1.Tables["CrCardDiagram"].Rows[gridView1.FocusedRowHandle]["WordFile"] as byte[]; ;
+                byData = gridView1.GetFocusedDataRow()["WordFile"] as byte[]; ;
                 // Create overwrites any existing file at the chosen path.
                 fs = fi.Create();
                 fs.Write(byData, 0, byData.Length);

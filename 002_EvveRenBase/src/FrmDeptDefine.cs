@@ -147,7 +147,7 @@ namespace EvveRen.Base
                             // Only the parent's level is rebound after saving, so sibling order
                             // and ids come from the database.
                             CommonOper.BindTreeView(ref Trvw_Navigation, (CreateTreeNode)Trvw_Navigation.SelectedNode.Parent);
-                            Trvw_Navigation.LabelEdit = false;
+                            Trvw_Navigation.LabelEdit = isAdds = false;
                         }
                         catch (SqlException ex)
                         {

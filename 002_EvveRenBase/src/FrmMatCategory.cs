@@ -318,6 +318,7 @@ namespace EvveRen.Base
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new Size(94, 22);
             this.toolStripMenuItem1.Text = "刷新";
+            this.toolStripMenuItem1.Click += delegate { this.BindTree(null); };
             // 
             // labelControl3
             // 
@@ -506,7 +507,7 @@ namespace EvveRen.Base
         public void SetControlReadOnly(bool bl)
         {
             Commonality.SetControlsReadOnly(this.PAN_HeadRegion, bl);
-            Commonality.GridViewProperty(this.gridView3, bl, bl, this.gridControl2, this.toolStripMenuItem2);
+            Commonality.GridViewProperty(this.gridView3, bl, !bl, this.gridControl2, this.toolStripMenuItem2);
         }
 
         private void BindDataNo(string str)
@@ -1006,7 +1007,7 @@ namespace EvveRen.Base
                                 {
                                     if ((this.gridView3.FocusedRowHandle >= 0) && (this.dt_MatFormats.Rows.Count >= this.gridView3.FocusedRowHandle))
                                     {
-                                        if (this.dsWarehouseAll1.Tables["MatFormats"].Rows[this.gridView3.FocusedRowHandle]["colname"].ToString().Trim() != str)
+                                        if (this.gridView3.GetFocusedDataRow()["colname"].ToString().Trim() != str)
                                         {
                                             if (this.dsWarehouseAll1.Tables["MatFormats"].Select("ColName='" + str + "'").Length > 0)
                                             {

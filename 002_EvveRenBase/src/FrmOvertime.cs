@@ -159,6 +159,7 @@ namespace EvveRen.Base
 					if(this.FormDalTool.AutoUpdateDataSet(htUpSql,PMModules.DbConnectionString) == true )
 					{
 						dsOvertime1.AcceptChanges();
+						treebind((NodeShpFab)Trvw_Navigation.Nodes[0]);
 					}
 					else
 					{

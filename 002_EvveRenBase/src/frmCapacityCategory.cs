@@ -115,7 +115,7 @@ namespace EvveRen.Base
 
         private void tool_New_Click(object sender, EventArgs e)
         {
-            if ((Trvw_Navigation.SelectedNode != null) && (Trvw_Navigation.SelectedNode.IsEditing == false) && (Trvw_Navigation.SelectedNode.Text.Trim() != string.Empty))
+            if ((Trvw_Navigation.SelectedNode != null) && Trvw_Navigation.SelectedNode.Level > 0 && (Trvw_Navigation.SelectedNode.IsEditing == false) && (Trvw_Navigation.SelectedNode.Text.Trim() != string.Empty))
             {
                 IsAdd = true;
                 isAdds = true;

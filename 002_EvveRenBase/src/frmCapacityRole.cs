@@ -55,7 +55,7 @@ namespace EvveRen.Base
         private void Trvw_Navigation_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // Only role nodes can be renamed, and work centre nodes at level 0 stay read-only.
-            if (e.Node.Level != 0)
+            if (allowEdit && e.Node.Level != 0)
             {
                 Trvw_Navigation.LabelEdit = true;
             }

@@ -71,7 +71,7 @@ namespace EvveRen.Base
 		private void Trvw_Navigation_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
 			// Work centre names at level 0 are never editable here.
-			if (e.Node.Level != 0) 
+			if (allowEdit && e.Node.Level != 0) 
 			{
 				Trvw_Navigation.LabelEdit = true;
 			}
@@ -150,7 +150,7 @@ namespace EvveRen.Base
 		#region 增删改数据事件处理
 		private void tool_New_Click(object sender, System.EventArgs e)
 		{
-			if ( Trvw_Navigation.SelectedNode.Level != 0)
+			if (Trvw_Navigation.SelectedNode != null && Trvw_Navigation.SelectedNode.Level != 0)
 			{
 				MessageBox.Show("请在工作中心节点上新增数据！");
 			}
@@ -186,7 +186,7 @@ namespace EvveRen.Base
 		private void tool_Del_Click(object sender, System.EventArgs e)
 		{
 			// Level 0 nodes are work centres; only processes beneath them can be deleted.
-			if (Trvw_Navigation.SelectedNode.Level == 0) return;
+			if (Trvw_Navigation.SelectedNode == null || Trvw_Navigation.SelectedNode.Level == 0) return;
 			
 			if (!Trvw_Navigation.SelectedNode.IsEditing && Trvw_Navigation.SelectedNode != null && (Trvw_Navigation.SelectedNode.Text.Trim() != String.Empty && 
 				((EditBaseFormTreeNode)(CreateTreeNode)Trvw_Navigation.SelectedNode).Node_Value.ToString().Trim() != String.Empty

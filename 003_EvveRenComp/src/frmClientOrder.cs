@@ -375,11 +375,11 @@ namespace EvveRen.Comp
             this.date_OrderDate.Name = "date_OrderDate";
             this.date_OrderDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.date_OrderDate.Properties.DisplayFormat.FormatString = "yyyy-mm-dd HH:MM";
+            this.date_OrderDate.Properties.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm";
             this.date_OrderDate.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.date_OrderDate.Properties.EditFormat.FormatString = "yyyy-mm-dd HH:MM";
+            this.date_OrderDate.Properties.EditFormat.FormatString = "yyyy-MM-dd HH:mm";
             this.date_OrderDate.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.date_OrderDate.Properties.Mask.EditMask = "yyyy-mm-dd HH:MM";
+            this.date_OrderDate.Properties.Mask.EditMask = "yyyy-MM-dd HH:mm";
             this.date_OrderDate.Properties.VistaTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.date_OrderDate.Size = new System.Drawing.Size(152, 21);

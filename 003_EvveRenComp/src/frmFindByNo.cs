@@ -110,7 +110,7 @@ namespace EvveRen.Comp
             if (gridView1.GetFocusedDataRow() != null)
             {
                 No = gridView1.GetFocusedDataRow()[noField].ToString().Trim();
-                this.Hide();
+                this.DialogResult = DialogResult.OK;
             }
         }
 

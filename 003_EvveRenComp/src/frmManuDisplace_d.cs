@@ -168,7 +168,7 @@ namespace EvveRen.Comp
                 return;
 
             // MdNo is always written as 0, whether the row is new or edited.
-            this.Dr["MdNo"] = 0;
+            if (this.IsAdd) this.Dr["MdNo"] = 0;
             this.Dr["IWcCode"] = this.lue_IWcCode.EditValue;
             // Only the editable fields are written back; InceptQty, InceptDate, IsConfirm and
             // Confirmor in the row are left as they were.

@@ -508,7 +508,7 @@ namespace EvveRen.Comp
         private void BindCmd()
         {
             ToolPrintVisible = ToolTreeVisible = ToolHelpVisible = false;
-            ToolConfirmVisible = true;
+            ToolConfirmVisible = allowEdit;
             //隐藏分隔符
             ToolSeparatorOneVisible = true;
             this.TLSP_OptManage.Items["toolStripSeparator1"].Visible = false;

@@ -720,6 +720,8 @@ namespace EvveRen.Comp
                 e.Cancel = true;
                 return;
             }
+            this.BindTree(null);
+            this.GetData(" WHERE 1=2 ");
         }
 
         /// <summary>

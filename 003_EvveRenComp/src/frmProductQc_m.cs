@@ -91,7 +91,7 @@ namespace EvveRen.Comp
             if (dtm.Rows.Count > 0)
             {
                 this.ExistOptRecord = true;
-                this.ToolConfirmVisible = true;
+                this.ToolConfirmVisible = allowAudit;
                 this.ToolSeparatorThreeVisible = true;
                 // The audit flag decides whether the confirm button audits or revokes. NewlyAdded
                 // is used as the "not audited" state, and the confirm handler relies on this.
@@ -144,7 +144,7 @@ namespace EvveRen.Comp
                     // An item value is copied only when its QiId matches an item column that
                     // currently exists in the grid. Items for columns no longer configured are
                     // skipped.
-                    if (System.Convert.ToInt32(dtdi.Rows[k]["CryID"].ToString()) <= i && dr.Table.Columns.Contains(dtdi.Rows[k]["QiId"].ToString().Trim()))
+                    if (dtdi.Rows[k]["CryID"].ToString() == dr["CryID"].ToString() && dr.Table.Columns.Contains(dtdi.Rows[k]["QiId"].ToString().Trim()))
                     {
                         dr[dtdi.Rows[k]["QiId"].ToString()] = dtdi.Rows[k]["QiValue"];
                     }
@@ -362,6 +362,7 @@ namespace EvveRen.Comp
                         dtdi1.Rows[i].Delete();
                     }
                 }
+                foreach (System.Data.DataRow r in dtdi.Select()) r.Delete();
                 for (int i = 0; i < vdt.Rows.Count; i++)
                 {
 
@@ -370,11 +371,11 @@ namespace EvveRen.Comp
                     {
                         case DataRowState.Added:
                             System.Data.DataRow drd = dtd.NewRow();
-                            // A new crystal row's CryID is one more than the CryID of the last row
+                            // A new crystal row's CryID is one more than the highest CryID of the live rows
                             // in the detail table, or 0 when the table is empty. For example, with
                             // rows 0, 1 and 2 the next added row gets 3. Item rows saved below for
                             // this crystal take the same value through vCryID.
-                            drd["CryID"] = vCryID = (dtd.Rows.Count == 0) ? 0 : System.Convert.ToInt32(dtd.Rows[dtd.Rows.Count - 1]["CryID"].ToString()) + 1;
+                            drd["CryID"] = vCryID = (dtd.Select().Length == 0) ? 0 : System.Convert.ToInt32(dtd.Compute("MAX(CryID)", "")) + 1;
                             // The number is left empty here. It is filled by the IsSetNoValue
                             // setting on create, or by the loops below on edit.
                             drd["QcNo"] = string.Empty;
@@ -820,7 +821,7 @@ namespace EvveRen.Comp
                 }
                 //根据FocusedRecord(O-Base)得到FocusedRowIndex(0-Base)找到删除的行
                 this.vGridControl1.DeleteRecord(this.vGridControl1.FocusedRecord);
-                ((System.Data.DataTable)vGridControl1.DataSource).AcceptChanges();
+                if (dr != null && dr.Row.RowState == DataRowState.Deleted) dr.Row.AcceptChanges();
                 this.vGridControl1.ShowEditor();
             }
         }

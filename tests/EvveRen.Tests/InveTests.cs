@@ -147,9 +147,14 @@ namespace EvveRen.Tests
         [Fact]
         public void Opens_in_stock_in_and_stock_out_mode()
         {
+            FrmMain main = Ui.Open<FrmMain>();
+            ToolStripMenuItem group = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
             foreach (bool stockIn in new[] { true, false })
             {
-                FrmProductIO f = Open(stockIn);
+                group.DropDownItems[stockIn ? 0 : 1].PerformClick();
+                Application.DoEvents();
+                FrmProductIO f = (FrmProductIO)main.ActiveMdiChild;
+                Shot(main, stockIn ? "main_in" : "main_out");
                 Assert.Equal(stockIn ? "成品入库" : "成品出库", f.Text);
                 Assert.Equal(stockIn, Ui.Get<DevExpress.XtraTab.XtraTabPage>(f, "xtraTabPage1").PageVisible);
                 Assert.Equal(!stockIn, Ui.Get<DevExpress.XtraTab.XtraTabPage>(f, "xtraTabPage2").PageVisible);
@@ -164,6 +169,7 @@ namespace EvveRen.Tests
                 Assert.True(f.ToolAddVisible && f.ToolSearchVisible);
                 f.Close();
             }
+            main.Close();
         }
 
         [Fact]
@@ -173,9 +179,14 @@ namespace EvveRen.Tests
             FrmProductIO f = Open(true);
             Ui.Tool(f, 0);
             Header(f, 1, 1);
+            GridView v = Lines(f);
+            Ui.Answer(Line("btn_QcNo", "spin_Qry", null), Pick("QcNo", qc));
+            Menu(f, "toolStripMenuItem4");
+            Assert.Equal(100m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
+            Menu(f, "toolStripMenuItem2");
+            Assert.Equal(0, v.RowCount);
             Ui.Answer(Line("btn_QcNo", "spin_Qry", 60m), Pick("QcNo", qc));
             Menu(f, "toolStripMenuItem4");
-            GridView v = Lines(f);
             Assert.Equal(1, v.RowCount);
             Assert.Equal(100m, Convert.ToDecimal(v.GetRowCellValue(0, "QQty")));
             Assert.Equal(60m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
@@ -255,6 +266,7 @@ namespace EvveRen.Tests
             Assert.Equal("QCJ11W3", v.GetRowCellValue(0, "QcNo"));
             Assert.Equal(20m, v.GetRowCellValue(0, "Qty"));
             Assert.True(f.ExistOptRecord);
+            Assert.True(f.Enabled);
             f.Close();
         }
 
@@ -320,11 +332,13 @@ namespace EvveRen.Tests
             Assert.Equal(5m, d.Rows[0]["Qty"]);
             Assert.Equal(ps7, d.Rows[1]["PsId"]);
             Assert.Equal(6m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps7)));
+            Assert.Equal(5m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps6)));
             Ui.Tool(f, 1);
             v.FocusedRowHandle = 0;
             Menu(f, "toolStripMenuItem3");
             Ui.Tool(f, 4);
             Assert.Equal(1, App.Scalar("SELECT COUNT(*) FROM dbo.ProductOut_d WHERE PioNo = 'OJ11W6'"));
+            Assert.Equal(10m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps6)));
             Assert.Equal(1, v.RowCount);
             f.Close();
         }
@@ -358,16 +372,19 @@ namespace EvveRen.Tests
             Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.ProductIO_m WHERE PioNo = @n", P("@n", plain)));
             Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.ProductIn_d WHERE PioNo = @n", P("@n", plain)));
             Assert.Equal(0, Lines(f).RowCount);
+            Assert.Equal("", Ui.Get<TextEdit>(f, "txt_PioNo").Text);
             Assert.False(f.ExistOptRecord);
             f.Close();
             App.Exec("INSERT INTO dbo.ProductIO_m (PioNo, WiCId, WhId, IoDate) VALUES ('OJ11W8', 2, 1, GETDATE())");
             App.Exec("INSERT INTO dbo.ProductOut_d (PioNo, PsId, Qty) VALUES ('OJ11W8', @p, 3)", P("@p", PsId("J11W8")));
+            App.Exec("UPDATE dbo.ProductStore SET Qty = 7 WHERE PsId = @p", P("@p", PsId("J11W8")));
             f = Open(false);
             Ui.Call(f, "GetData", "OJ11W8");
             Ui.Answer();
             Ui.Tool(f, 2);
             Assert.Equal(new[] { "是否要删除！" }, Ui.Messages);
             Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.ProductOut_d WHERE PioNo = 'OJ11W8'"));
+            Assert.Equal(10m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", PsId("J11W8"))));
             f.Close();
         }
 
@@ -417,6 +434,9 @@ namespace EvveRen.Tests
                     v.GetDataRow(0).RowError);
                 v.GetDataRow(0).RowError = "";
             }
+            Ui.Tool(f, 5);
+            Assert.Equal(0, v.RowCount);
+            Assert.Equal("", Ui.Get<TextEdit>(f, "txt_PioNo").Text);
             Assert.Equal(count, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.ProductIO_m")));
             f.Close();
             f = Open(false);
@@ -469,7 +489,7 @@ namespace EvveRen.Tests
             FrmProductIO f = Open(true);
             Ui.Tool(f, 0);
             foreach (object[] c in new[] { new object[] { null, 5m, "品检单号不允许为空！" }, new object[] { qc, "", "入库数量不允许为空！" },
-                new object[] { qc, 0m, "入库数量不允许等于或小于0！" }, new object[] { qc, 11m, "入库数量不允许大于品检数量！" } })
+                new object[] { qc, -2m, "入库数量不允许等于或小于0！" }, new object[] { qc, 7m, "入库数量不允许大于品检数量！" } })
             {
                 Ui.Answer(Line(c[0] == null ? null : "btn_QcNo", "spin_Qry", c[1]), Pick("QcNo", c[0]));
                 Menu(f, "toolStripMenuItem4");
@@ -483,7 +503,7 @@ namespace EvveRen.Tests
             Ui.Tool(f, 0);
             Header(f, 2, 1);
             foreach (object[] c in new[] { new object[] { null, 1m, "成品明细ID不允许为空！" }, new object[] { ps, "", "出库数量不允许为空！" },
-                new object[] { ps, -1m, "出库数量不允许等于或小于0！" }, new object[] { ps, 5m, "出库数量不允许大于库存数量！ 现库存量：4" } })
+                new object[] { ps, -1m, "出库数量不允许等于或小于0！" }, new object[] { ps, 5m, "出库数量不允许大于库存数量！ 现库存量：4.0000" } })
             {
                 Ui.Answer(Line(c[0] == null ? null : "btn_PioNo", "spin_Qty", c[1]), Pick("PsId", c[0]));
                 Menu(f, "toolStripMenuItem1");

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using EvveRen.Comp;
+using EvveRen.ManuManage;
 using Xunit;
 
 namespace EvveRen.Tests
@@ -13,42 +16,315 @@ namespace EvveRen.Tests
     {
         static void Shot(string name)
         {
+            if (Environment.GetEnvironmentVariable("J14_SHOTS") == null) return;
             Application.DoEvents();
             System.Diagnostics.Process.Start("import", "-window root /tmp/j14_" + name + ".png").WaitForExit();
         }
 
-        static Action<Form> Line(string wsNo, string productNo, Action<Form> more = null)
+        // A user's click on a dialog button: the focus moves to it first (validating the editor left), then it clicks.
+        static void Click(Form f, string button)
+        {
+            var b = Ui.Get<SimpleButton>(f, button);
+            Application.DoEvents();
+            b.Focus();
+            Application.DoEvents();
+            Control ac = f.ActiveControl;
+            while (ac != null && ac != b) ac = ac.Parent;
+            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", "click " + button + " ac=" + f.ActiveControl?.Name + "/" + f.ActiveControl?.Parent?.Name + "\n");
+            if (ac == b) b.PerformClick();
+            else f.DialogResult = DialogResult.Abort;
+        }
+
+        // Types into an editor and tabs out of it; false when its validation keeps the focus.
+        static bool Type(Form f, string editor, string text)
+        {
+            var e = Ui.Get<BaseEdit>(f, editor);
+            e.Focus();
+            Application.DoEvents();
+            e.Text = text;
+            e.Parent.SelectNextControl(e, true, true, false, true);
+            Application.DoEvents();
+            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", editor + " cf=" + e.ContainsFocus + " ac=" + f.ActiveControl?.Name + "/" + f.ActiveControl?.Parent?.Name + " err=" + e.ErrorText + "\n");
+            return !e.ContainsFocus;
+        }
+
+        // The reused search dialogs are answered again each time they are shown.
+        static void Again(Form dialog)
+        {
+            ((HashSet<Form>)typeof(Ui).GetField("seen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove(dialog);
+        }
+
+        static Action<Form> Line(string wsNo, Action<Form> more = null)
         {
             return f =>
             {
-                Ui.Get<TextEdit>(f, "txt_WsNo").Text = wsNo;
-                Ui.Get<TextEdit>(f, "txt_ProductNo").Text = productNo;
+                Type(f, "txt_WsNo", wsNo);
+                Ui.Get<TextEdit>(f, "txt_ProductNo").Text = "P-" + wsNo;
                 Ui.Get<TextEdit>(f, "txt_CrystalId").Text = "KDP";
-                Ui.Get<TextEdit>(f, "txt_ProductName").Text = "晶片" + wsNo;
+                Ui.Get<TextEdit>(f, "txt_ProductName").Text = "晶片";
                 Ui.Get<SpinEdit>(f, "Spin_Qty").EditValue = 12m;
                 Ui.Get<DateEdit>(f, "date_Duedate").EditValue = new DateTime(2026, 12, 31);
                 if (more != null) more(f);
-                Ui.Get<SimpleButton>(f, "btn_Ok").PerformClick();
+                Click(f, "btn_Ok");
             };
         }
 
-        [Fact]
-        public void Create_an_order_with_a_line()
+        static void AddLine(frmClientOrder form, string wsNo, Action<Form> more = null)
+        {
+            Ui.Answer(Line(wsNo, more));
+            Ui.Get<GridView>(form, "gridView1").FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+        }
+
+        static void Focus(frmClientOrder form, string wsNo)
+        {
+            var view = Ui.Get<GridView>(form, "gridView1");
+            for (int i = 0; i < view.RowCount; i++)
+                if (view.GetDataRow(i) != null && view.GetDataRow(i)["WsNo"].ToString() == wsNo) view.FocusedRowHandle = i;
+        }
+
+        // A saved order made through the form: 新增, number, one line per wsNo, 确定.
+        static frmClientOrder NewOrder(string orderNo, params string[] wsNos)
         {
             var form = Ui.Open<frmClientOrder>();
             Ui.Tool(form, 0);
-            Ui.Get<TextEdit>(form, "btn_OrderNo").Text = "co-t1";
-            Ui.Get<TextEdit>(form, "txt_ClientNo").Text = "C001";
-            Ui.Answer(Line("WS-T1-1", "P1"));
-            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
-            Shot("order_add");
+            Assert.True(Type(form, "btn_OrderNo", orderNo.ToLower()));
+            foreach (string ws in wsNos) AddLine(form, ws);
             Ui.Answer();
             Ui.Tool(form, 4);
+            return form;
+        }
+
+        static frmClientOrder Find(frmClientOrder form, string wsNo, int state = 0)
+        {
+            Ui.Answer((Action<Form>)(f =>
+            {
+                Again(f);
+                Ui.Get<RadioGroup>(f, "ConfirmState").SelectedIndex = state;
+                Ui.Get<TextEdit>(f, "txt_WsNo").Text = wsNo;
+                Ui.Get<SimpleButton>(f, "btn_Search").PerformClick();
+                var view = Ui.Get<GridView>(f, "gridView1");
+                if (view.RowCount > 0) { view.FocusedRowHandle = 0; Ui.Get<SimpleButton>(f, "btn_Confirm").PerformClick(); }
+                else Ui.Get<SimpleButton>(f, "btn_Cancel").PerformClick();
+            }));
+            Ui.Tool(form, 7);
+            return form;
+        }
+
+        static string OrderOnForm(frmClientOrder form) { return Ui.Get<TextEdit>(form, "btn_OrderNo").Text; }
+
+        [Fact]
+        public void Create_an_order_with_its_work_orders()
+        {
+            var form = NewOrder("co-a1", "WS-A1-1", "ws-a1-2");
             Shot("order_saved");
             Assert.Empty(Ui.Messages);
-            Assert.Equal("C001", App.Scalar("SELECT ClientNo FROM dbo.ClientOrder WHERE OrderNo='CO-T1'"));
-            Assert.Equal(12m, App.Scalar("SELECT Qty FROM dbo.Worksheet WHERE WsNo='WS-T1-1' AND OrderNo='CO-T1'"));
+            Assert.Equal("CO-A1", OrderOnForm(form));
+            DataTable co = App.Query("SELECT RTRIM(OrderNo) OrderNo, OrderType, IsAudit FROM dbo.ClientOrder WHERE OrderNo='CO-A1'");
+            Assert.Equal("0", co.Rows[0]["OrderType"]);
+            Assert.Equal(false, co.Rows[0]["IsAudit"]);
+            foreach (DataRow r in App.Query("SELECT * FROM dbo.Worksheet WHERE OrderNo='CO-A1'").Rows) System.IO.File.AppendAllText("/tmp/j14_dbg.txt", string.Join("|", r.ItemArray) + "\n");
+            Assert.Equal(2, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.Worksheet WHERE OrderNo='CO-A1' AND Qty=12 AND Status=0")));
+            Assert.Equal(1, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.Worksheet WHERE WsNo='WS-A1-2'")));
+            Assert.Equal(2, Ui.Get<GridView>(form, "gridView1").RowCount);
             form.Close();
+        }
+
+        [Fact]
+        public void Work_order_dialog_refuses_missing_fields_and_duplicate_numbers()
+        {
+            NewOrder("CO-B0", "WS-B0-1").Close();
+            var form = Ui.Open<frmClientOrder>();
+            Ui.Tool(form, 0);
+            Type(form, "btn_OrderNo", "CO-B1");
+            string[] errors = null;
+            bool dupDb = true, dupOpen = true;
+            AddLine(form, "WS-B1-1");
+            Ui.Answer((Action<Form>)(f =>
+            {
+                Click(f, "btn_Ok");
+                errors = new[] { Ui.Get<BaseEdit>(f, "txt_WsNo").ErrorText, Ui.Get<BaseEdit>(f, "txt_ProductNo").ErrorText,
+                    Ui.Get<BaseEdit>(f, "txt_CrystalId").ErrorText, Ui.Get<BaseEdit>(f, "date_Duedate").ErrorText };
+                dupDb = Type(f, "txt_WsNo", "WS-B0-1");
+                dupOpen = Type(f, "txt_WsNo", "WS-B1-1");
+                Ui.Get<SimpleButton>(f, "btn_Cancel").PerformClick();
+            }));
+            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            Assert.Equal(new[] { "请填写加工单号！", "物料代号不允许为空！", "晶体ID不允许为空！", "交货日期不允许为空！" }, errors);
+            Assert.False(dupDb);
+            Assert.False(dupOpen);
+            Assert.Equal(1, Ui.Get<GridView>(form, "gridView1").RowCount);
+            Ui.Tool(form, 5);
+            form.Close();
+        }
+
+        [Fact]
+        public void Find_an_order_by_state_type_work_order_and_dates()
+        {
+            NewOrder("CO-F1", "WS-F1-1").Close();
+            NewOrder("CO-F2", "WS-F2-1").Close();
+            App.Exec("UPDATE dbo.ClientOrder SET IsAudit=1, OrderType='1', OrderDate='2026-03-05' WHERE OrderNo='CO-F2'");
+            var find = new frmClientOrderFind();
+            find.Show();
+            Func<string[]> hits = () =>
+            {
+                Ui.Get<SimpleButton>(find, "btn_Search").PerformClick();
+                var view = Ui.Get<GridView>(find, "gridView1");
+                var r = new List<string>();
+                for (int i = 0; i < view.RowCount; i++) r.Add(view.GetDataRow(i)["OrderNo"].ToString());
+                return r.ToArray();
+            };
+            var radio = Ui.Get<RadioGroup>(find, "ConfirmState");
+            Ui.Get<TextEdit>(find, "txt_WsNo").Text = "WS-F";
+            radio.SelectedIndex = 0;
+            Assert.Equal(new[] { "CO-F2", "CO-F1" }, hits());
+            radio.SelectedIndex = 1;
+            Assert.Equal(new[] { "CO-F2" }, hits());
+            radio.SelectedIndex = 2;
+            Assert.Equal(new[] { "CO-F1" }, hits());
+            radio.SelectedIndex = 0;
+            var type = Ui.Get<LookUpEdit>(find, "lue_OrderType");
+            type.EditValue = "1";
+            Assert.Equal(new[] { "CO-F2" }, hits());
+            type.EditValue = DBNull.Value;
+            Assert.Equal(new[] { "CO-F2", "CO-F1" }, hits());
+            Ui.Get<TextEdit>(find, "txt_WsNo").Text = "";
+            hits();
+            Assert.Equal("请完整填写时间范围来筛选数据！", Ui.Get<BaseEdit>(find, "date_OrderDateB").ErrorText);
+            Ui.Get<DateEdit>(find, "date_OrderDateB").EditValue = new DateTime(2026, 3, 1);
+            Ui.Get<DateEdit>(find, "date_OrderDateE").EditValue = new DateTime(2026, 3, 5);
+            Assert.Equal(new[] { "CO-F2" }, hits());
+            find.Close();
+
+            var form = Find(Ui.Open<frmClientOrder>(), "WS-F1", 2);
+            Assert.Equal("CO-F1", OrderOnForm(form));
+            Assert.Equal("WS-F1-1", Ui.Get<GridView>(form, "gridView1").GetDataRow(0)["WsNo"]);
+            form.Close();
+        }
+
+        [Fact]
+        public void Edit_an_order_and_its_work_orders()
+        {
+            NewOrder("CO-E1", "WS-E1-1", "WS-E1-2").Close();
+            var form = Find(Ui.Open<frmClientOrder>(), "WS-E1-1");
+            Ui.Tool(form, 1);
+            Assert.True(Type(form, "btn_OrderNo", "CO-E1"));
+            Assert.Equal("", Ui.Get<BaseEdit>(form, "btn_OrderNo").ErrorText);
+            Type(form, "txt_Salesman", "王五");
+            Focus(form, "WS-E1-1");
+            Ui.Answer((Action<Form>)(f => { Ui.Get<SpinEdit>(f, "Spin_Qty").EditValue = 30m; Click(f, "btn_Ok"); }));
+            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            Focus(form, "WS-E1-2");
+            Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            AddLine(form, "WS-E1-3");
+            Ui.Answer();
+            Ui.Tool(form, 4);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("王五", App.Scalar("SELECT Salesman FROM dbo.ClientOrder WHERE OrderNo='CO-E1'"));
+            Assert.Equal(30m, App.Scalar("SELECT Qty FROM dbo.Worksheet WHERE WsNo='WS-E1-1'"));
+            Assert.Equal("WS-E1-1,WS-E1-3", string.Join(",", Array.ConvertAll(App.Query("SELECT RTRIM(WsNo) FROM dbo.Worksheet WHERE OrderNo='CO-E1' ORDER BY WsNo").Select(), r => r[0].ToString())));
+            Assert.Equal(2, Ui.Get<GridView>(form, "gridView1").RowCount);
+
+            // viewing a line outside edit mode: read-only
+            bool readOnly = false;
+            Focus(form, "WS-E1-1");
+            Ui.Answer((Action<Form>)(f => { readOnly = Ui.Get<BaseEdit>(f, "Spin_Qty").Properties.ReadOnly; Ui.Get<SimpleButton>(f, "btn_Cancel").PerformClick(); }));
+            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            Assert.True(readOnly);
+            form.Close();
+        }
+
+        [Fact]
+        public void Save_checks_the_header_and_needs_a_line()
+        {
+            var form = Ui.Open<frmClientOrder>();
+            Ui.Tool(form, 0);
+            Ui.Get<LookUpEdit>(form, "lue_OrderType").EditValue = null;
+            Ui.Answer();
+            Ui.Tool(form, 4);
+            Assert.Equal(new[] { "操作至少需要一条订单明细！" }, Ui.Messages.ToArray());
+            Assert.Equal("订单号不允许为空！", Ui.Get<BaseEdit>(form, "btn_OrderNo").ErrorText);
+            Assert.Equal("订单类型不允许为空！", Ui.Get<BaseEdit>(form, "lue_OrderType").ErrorText);
+            Assert.True(Ui.Get<ToolStrip>(form, "TLSP_OptManage").Items[4].Enabled);
+            NewOrder("CO-S0", "WS-S0-1").Close();
+            Assert.False(Type(form, "btn_OrderNo", "co-s0"));
+            Assert.Equal("系统内已存在该订单号,请确认单号是否正确！", Ui.Get<BaseEdit>(form, "btn_OrderNo").ErrorText);
+            Assert.True(Type(form, "btn_OrderNo", "CO-S1"));
+            Ui.Tool(form, 5);
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.ClientOrder WHERE OrderNo='CO-S1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void Planned_or_routed_lines_cannot_be_deleted_nor_the_order_unaudited()
+        {
+            NewOrder("CO-P1", "WS-P1-1", "WS-P1-2").Close();
+            App.Exec("INSERT INTO dbo.ManuPlan (PpNo, WsNo, BatchNum, PlanQty) VALUES ('PP-P1', 'WS-P1-1', 1, 12)");
+            App.Exec("INSERT INTO dbo.ManuRoute (WsNo, WcCode) VALUES ('WS-P1-2', 'WC1')");
+            var form = Find(Ui.Open<frmClientOrder>(), "WS-P1");
+            Ui.Tool(form, 1);
+            Ui.Answer();
+            Focus(form, "WS-P1-1");
+            Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Focus(form, "WS-P1-2");
+            Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "该加工单已在生产计划被引用，不允许删除！", "该加工单已在生产路线被引用，不允许删除！" }, Ui.Messages.ToArray());
+            Ui.Tool(form, 5);
+            Ui.Answer();
+            Ui.Tool(form, 10);
+            Ui.Tool(form, 10);
+            App.Exec("DELETE FROM dbo.ManuRoute WHERE WsNo='WS-P1-2'");
+            Ui.Tool(form, 10);
+            Assert.Equal(new[] { "审核成功", "该订单的加工单已在生产路线被引用，不允许弃审！", "该订单的加工单已在生产计划被引用，不允许弃审！" }, Ui.Messages.ToArray());
+            Assert.Equal(true, App.Scalar("SELECT IsAudit FROM dbo.ClientOrder WHERE OrderNo='CO-P1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void Audit_unaudit_and_delete_an_order()
+        {
+            var form = NewOrder("CO-D1", "WS-D1-1");
+            Ui.Answer(DialogResult.OK);
+            Ui.Tool(form, 10);
+            Assert.Equal("弃审", Ui.Get<ToolStrip>(form, "TLSP_OptManage").Items[10].Text);
+            Assert.Equal(1, App.Scalar("SELECT Auditor FROM dbo.ClientOrder WHERE OrderNo='CO-D1' AND IsAudit=1"));
+            Ui.Tool(form, 2);
+            Ui.Tool(form, 10);
+            Assert.Equal(new[] { "审核成功", "该记录已经审核，不可以删除！", "弃审成功" }, Ui.Messages.ToArray());
+            Assert.Equal(DBNull.Value, App.Scalar("SELECT Auditor FROM dbo.ClientOrder WHERE OrderNo='CO-D1' AND IsAudit=0"));
+            Ui.Answer(DialogResult.Cancel);
+            Ui.Tool(form, 2);
+            Assert.NotNull(App.Scalar("SELECT 1 FROM dbo.ClientOrder WHERE OrderNo='CO-D1'"));
+            Ui.Answer(DialogResult.OK);
+            Ui.Tool(form, 2);
+            Assert.Equal(new[] { "确认删除当前记录？", "删除成功！" }, Ui.Messages.ToArray());
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.ClientOrder WHERE OrderNo='CO-D1'"));
+            Assert.Equal("", OrderOnForm(form));
+            form.Close();
+        }
+
+        [Fact]
+        public void Without_the_rights_the_edit_bar_and_audit_are_hidden()
+        {
+            NewOrder("CO-R1", "WS-R1-1").Close();
+            App.Exec("INSERT INTO dbo.UserInfo (UID, UserName, UserAlias) VALUES (1401, 'j14viewer', '看单')");
+            App.Exec("INSERT INTO dbo.UserInfo (UID, UserName, UserAlias) VALUES (1402, 'j14clerk', '录单')");
+            App.Exec("INSERT INTO dbo.ModulePopedom (UID, ModuleId, PopedomId) VALUES (1402, @m, 0)",
+                new System.Data.SqlClient.SqlParameter("@m", (int)ModuleIdEnum.订单信息管理));
+            try
+            {
+                App.SignIn(1401);
+                var form = Find(Ui.Open<frmClientOrder>(), "WS-R1-1");
+                Assert.Equal("CO-R1", OrderOnForm(form));
+                Assert.Equal(new[] { false, false, false, false, false }, new[] { form.ToolAddVisible, form.ToolEditVisible, form.ToolDelVisible, form.ToolSaveVisible, form.ToolConfirmVisible });
+                form.Close();
+                App.SignIn(1402);
+                form = Find(Ui.Open<frmClientOrder>(), "WS-R1-1");
+                Assert.True(form.ToolAddVisible && form.ToolEditVisible);
+                Assert.False(form.ToolConfirmVisible);
+                form.Close();
+            }
+            finally { App.SignIn(1); }
         }
     }
 }

@@ -13,6 +13,17 @@ namespace BaseLibary.BaseForm
         {
             get { return dalTool; }
         }
+
+        // A modal dialog the form hides (Hide()) ends as cancelled; Mono would otherwise leave its owner disabled.
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && Modal && DialogResult == DialogResult.None)
+            {
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+            base.SetVisibleCore(value);
+        }
     }
 
     public class LFSEventArgs : CancelEventArgs

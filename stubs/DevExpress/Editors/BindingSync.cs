@@ -81,9 +81,10 @@ namespace DevExpress.XtraEditors
             {
                 object cur;
                 var pd = SourceProperty(kv.Key, kv.Value, out cur);
-                if (pd == null) continue;
-                object v;
-                try { v = pd.GetValue(cur); } catch (Exception) { continue; }
+                object v = null;
+                // No current row (the list is empty): the editor is emptied, as Binding does on .NET.
+                if (pd == null && kv.Value.Count > 0 && kv.Value.Position >= 0) continue;
+                if (pd != null) try { v = pd.GetValue(cur); } catch (Exception) { continue; }
                 if (LooseEquals(v, ControlValue(kv.Key))) continue;
                 pushing = true;
                 try
