@@ -670,10 +670,9 @@ namespace EvveRen.Comp
                     int CurPos = 0;
                     //查询当前计划单查询当前最新编号
                     DataTable dtTmp = FormDalTool.FillDataTable(@"SELECT LastSN FROM CrystalIndex WHERE CrystalId =
-                                                            (SELECT DISTINCT W.CrystalId FROM dbo.BreakPlate_m BM
-                                                            LEFT JOIN dbo.ManuPlan P ON BM.PpNo=P.PpNo
+                                                            (SELECT DISTINCT W.CrystalId FROM dbo.ManuPlan P
                                                             LEFT JOIN Worksheet W ON W.WsNo=P.WsNo
-                                                            WHERE BM.PpNo='" + this.txt_PpNo.Text.Trim().Replace("'", "''") + "')", PMModules.DbConnectionString);
+                                                            WHERE P.PpNo='" + this.txt_PpNo.Text.Trim().Replace("'", "''") + "')", PMModules.DbConnectionString);
                     if (dtTmp.Rows.Count > 0)
                     {
                         CurPos = Convert.ToInt32(dtTmp.Rows[0]["LastSN"].ToString().Trim());
@@ -1286,7 +1285,6 @@ namespace EvveRen.Comp
             // 
             // spin_BrNumber
             // 
-            this.spin_BrNumber.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.breakPlate1, "BreakPlate_m.BrCount", true));
             this.spin_BrNumber.EditValue = new decimal(new int[] {
             0,
             0,

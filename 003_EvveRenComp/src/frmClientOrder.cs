@@ -1373,7 +1373,7 @@ namespace EvveRen.Comp
                 {
                     ExistOptRecord = true;
 
-                    ToolConfirmVisible = true;
+                    ToolConfirmVisible = allowAudit;
                     ToolSeparatorThreeVisible = true;
 
                     // IsAudit must hold a value that converts to a boolean, or loading throws.
@@ -1406,7 +1406,7 @@ namespace EvveRen.Comp
             {
                 if (IsSet)
                 {
-                    ToolConfirmVisible = true;
+                    ToolConfirmVisible = allowAudit;
                     ToolSeparatorThreeVisible = true;
 
                     gridView1.OptionsView.NewItemRowPosition = NewItemRowPosition.None;
@@ -1716,9 +1716,9 @@ namespace EvveRen.Comp
                 if (CurrFormEditMode == BaseEnum.FormEditMode.Edit)
                 {
                     // In Edit mode the duplicate check runs only when the number differs from the
-                    // one picked in the search dialog, so keeping the loaded number is not
+                    // loaded one (OrderNo), so keeping the loaded number is not
                     // reported as its own duplicate.
-                    if (btn_OrderNo.Text.Trim() != frmFind.OrderNo)
+                    if (btn_OrderNo.Text.Trim() != OrderNo)
                     {
                         if (btn_OrderNo.ErrorText != "") { btn_OrderNo.ErrorText = ""; }
                         if (!btn_OrderNo.Properties.ReadOnly)
@@ -1883,9 +1883,8 @@ namespace EvveRen.Comp
 
                     MessageBox.Show("同步成功！");
 
-                    // The reload uses the saved OrderNo field, not the text box, so it shows the
-                    // last saved or loaded order.
-                    this.GetData(" WHERE OrderNo = '" + OrderNo.Replace("'", "''") + "'");
+                    // The reload uses the number in the box, the order just synchronised.
+                    this.GetData(" WHERE OrderNo = '" + btn_OrderNo.Text.Trim().Replace("'", "''") + "'");
                 }
                 catch(System.Data.SqlClient.SqlException exceptionCad)
                 {

@@ -72,13 +72,20 @@ namespace EvveRen.Tests
         static void AddLine(frmClientOrder form, string wsNo, Action<Form> more = null)
         {
             Ui.Answer(Line(wsNo, more));
-            Ui.Get<GridView>(form, "gridView1").FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+            DoubleClick(form, null);
+        }
+
+        // Double-clicks the line wsNo in the order's grid, or its new-item row when wsNo is null.
+        static void DoubleClick(frmClientOrder form, string wsNo)
+        {
+            Focus(form, wsNo);
             Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
         }
 
         static void Focus(frmClientOrder form, string wsNo)
         {
             var view = Ui.Get<GridView>(form, "gridView1");
+            view.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
             for (int i = 0; i < view.RowCount; i++)
                 if (view.GetDataRow(i) != null && view.GetDataRow(i)["WsNo"].ToString() == wsNo) view.FocusedRowHandle = i;
         }
@@ -149,8 +156,8 @@ namespace EvveRen.Tests
                 dupOpen = Type(f, "txt_WsNo", "WS-B1-1");
                 Ui.Get<SimpleButton>(f, "btn_Cancel").PerformClick();
             }));
-            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
-            Assert.Equal(new[] { "请填写加工单号！", "物料代号不允许为空！", "晶体ID不允许为空！", "交货日期不允许为空！" }, errors);
+            DoubleClick(form, null);
+            Assert.Equal(new[] { "加工单号不能为空！", "物料代号不允许为空！", "晶体ID不允许为空！", "交货日期不允许为空！" }, errors);
             Assert.False(dupDb);
             Assert.False(dupOpen);
             Assert.Equal(1, Ui.Get<GridView>(form, "gridView1").RowCount);
@@ -211,9 +218,8 @@ namespace EvveRen.Tests
             Assert.True(Type(form, "btn_OrderNo", "CO-E1"));
             Assert.Equal("", Ui.Get<BaseEdit>(form, "btn_OrderNo").ErrorText);
             Type(form, "txt_Salesman", "王五");
-            Focus(form, "WS-E1-1");
             Ui.Answer((Action<Form>)(f => { Ui.Get<SpinEdit>(f, "Spin_Qty").EditValue = 30m; Click(f, "btn_Ok"); }));
-            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            DoubleClick(form, "WS-E1-1");
             Focus(form, "WS-E1-2");
             Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
             AddLine(form, "WS-E1-3");
@@ -227,9 +233,8 @@ namespace EvveRen.Tests
 
             // viewing a line outside edit mode: read-only
             bool readOnly = false;
-            Focus(form, "WS-E1-1");
             Ui.Answer((Action<Form>)(f => { readOnly = Ui.Get<BaseEdit>(f, "Spin_Qty").Properties.ReadOnly; Ui.Get<SimpleButton>(f, "btn_Cancel").PerformClick(); }));
-            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            DoubleClick(form, "WS-E1-1");
             Assert.True(readOnly);
             form.Close();
         }
@@ -284,6 +289,9 @@ namespace EvveRen.Tests
         public void Audit_unaudit_and_delete_an_order()
         {
             var form = NewOrder("CO-D1", "WS-D1-1");
+            Ui.Tool(form, 1);
+            Assert.True(Type(form, "btn_OrderNo", "CO-D1"));
+            Ui.Tool(form, 4);
             Ui.Answer(DialogResult.OK);
             Ui.Tool(form, 10);
             Assert.Equal("弃审", Ui.Get<ToolStrip>(form, "TLSP_OptManage").Items[10].Text);
@@ -325,6 +333,112 @@ namespace EvveRen.Tests
                 form.Close();
             }
             finally { App.SignIn(1); }
+        }
+
+        [Fact]
+        public void Sync_changes_pushes_the_due_date_into_the_plans()
+        {
+            NewOrder("CO-Y1", "WS-Y1-1").Close();
+            App.Exec("INSERT INTO dbo.ManuPlan (PpNo, WsNo, BatchNum, PlanQty, PcDate, Status) VALUES ('PP-Y1', 'WS-Y1-1', 1, 12, '2027-02-01', 1)");
+            var form = Find(Ui.Open<frmClientOrder>(), "WS-Y1-1");
+            Ui.Answer();
+            Ui.Tool(form, 9);
+            Assert.Equal(new[] { "同步成功！" }, Ui.Messages.ToArray());
+            Assert.Equal(new DateTime(2026, 12, 31), App.Scalar("SELECT PcDate FROM dbo.ManuPlan WHERE PpNo='PP-Y1'"));
+            Assert.Equal("CO-Y1", OrderOnForm(form));
+            Assert.Equal(1, Ui.Get<GridView>(form, "gridView1").GetDataRow(0)["Status"]);
+            form.Close();
+        }
+
+        [Fact]
+        public void The_grid_layout_is_saved_on_close_and_restored_on_open()
+        {
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.StartupPath, "LayoutXml"));
+            var form = Ui.Open<frmClientOrder>();
+            Ui.Get<GridView>(form, "gridView1").Columns["ProductName"].Width = 222;
+            Ui.Tool(form, 15);
+            Assert.True(form.IsDisposed || !form.Visible);
+            form = Ui.Open<frmClientOrder>();
+            Assert.Equal(222, Ui.Get<GridView>(form, "gridView1").Columns["ProductName"].Width);
+            form.Close();
+        }
+
+        [Fact]
+        public void A_work_order_is_shown_read_only_from_dispatch()
+        {
+            NewOrder("CO-W1", "WS-W1-1").Close();
+            string shown = null;
+            bool readOnly = false;
+            Ui.Answer((Action<Form>)(f =>
+            {
+                shown = Ui.Get<TextEdit>(f, "txt_WsNo").Text + "/" + Ui.Get<TextEdit>(f, "txt_OrderNo").Text + "/" + Ui.Get<SpinEdit>(f, "Spin_Qty").Text;
+                readOnly = Ui.Get<TextEdit>(f, "txt_ProductNo").Properties.ReadOnly && Ui.Get<SpinEdit>(f, "Spin_Qty").Properties.ReadOnly;
+                Shot("worksheet_info");
+                Click(f, "btn_Ok");
+            }));
+            PMModules.OpenWorksheetInfo(null, "WS-W1-1");
+            Assert.Equal("WS-W1-1/CO-W1/12", shown);
+            Assert.True(readOnly);
+            Assert.Empty(Ui.Messages);
+        }
+
+        // A released plan plate <ws>-B1 of qty pieces of crystal cry (LastSN lastSn), made in SQL: no form here creates plans.
+        static string Plan(string ws, int qty, string cry, int lastSn)
+        {
+            App.Exec("INSERT INTO dbo.ClientOrder (OrderNo, OrderDate, OrderType) VALUES (@o, GETDATE(), '0')", new System.Data.SqlClient.SqlParameter("@o", "CO-" + ws));
+            App.Exec("INSERT INTO dbo.Worksheet (WsNo, OrderNo, ProductNo, CrystalId, ProductName, Duedate, Qty) VALUES (@w, @o, 'P', @c, 'N', '2026-12-31', @q)",
+                new System.Data.SqlClient.SqlParameter("@w", ws), new System.Data.SqlClient.SqlParameter("@o", "CO-" + ws),
+                new System.Data.SqlClient.SqlParameter("@c", cry), new System.Data.SqlClient.SqlParameter("@q", qty));
+            App.Exec("INSERT INTO dbo.ManuPlan (PpNo, WsNo, BatchNum, PlanQty, Status, Priority) VALUES (@p, @w, 1, @q, 1, 3)",
+                new System.Data.SqlClient.SqlParameter("@p", "PP-" + ws), new System.Data.SqlClient.SqlParameter("@w", ws), new System.Data.SqlClient.SqlParameter("@q", qty));
+            if (lastSn > 0)
+                App.Exec("INSERT INTO dbo.CrystalIndex (CrystalId, LastSN) VALUES (@c, @n)", new System.Data.SqlClient.SqlParameter("@c", cry), new System.Data.SqlClient.SqlParameter("@n", lastSn));
+            return ws + "-B1";
+        }
+
+        // 新增 on 加工分盘, parent plate typed, per-plate and crystal-number counts, 生成分盘明细 (answers: the uneven question).
+        static frmBreakPlate_m NewSplit(frmBreakPlate_m form, string parent, int perPlate, int crySn, params object[] answers)
+        {
+            Ui.Tool(form, 2);
+            Type(form, "txtPaPlNo", parent.ToLower());
+            Type(form, "spin_BrNumber", perPlate.ToString());
+            Type(form, "spin_CrySnNum", crySn.ToString());
+            Ui.Answer(answers);
+            Ui.Get<SimpleButton>(form, "simpleButton1").PerformClick();
+            return form;
+        }
+
+        static string Lines(frmBreakPlate_m form)
+        {
+            var view = Ui.Get<GridView>(form, "gridView1");
+            var r = new List<string>();
+            for (int i = 0; i < view.RowCount; i++)
+                if (view.GetDataRow(i) != null) r.Add(view.GetDataRow(i)["PlateNo"] + " " + view.GetDataRow(i)["Qty"] + " " + view.GetDataRow(i)["CryNoDesc"]);
+            return string.Join(", ", r);
+        }
+
+        [Fact]
+        public void Split_a_plan_plate_and_save()
+        {
+            string parent = Plan("WS-BP1", 100, "KDP-BP1", 50);
+            var form = Ui.Open<frmBreakPlate_m>();
+            var bar = Ui.Get<ToolStrip>(form, "TLSP_OptManage");
+            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", string.Join(",", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ToolStripItem>(bar.Items), it => it.Text)) + "\n");
+            NewSplit(form, parent, 30, 100, DialogResult.Yes);
+            Assert.Equal(new[] { "此次分盘不能够平均，是否增加一盘存放剩余数量？" }, Ui.Messages.ToArray());
+            Assert.Equal("PP-WS-BP1", Ui.Get<TextEdit>(form, "txt_PpNo").Text);
+            Assert.Equal("WS-BP1-B1-4-1 30 51-80, WS-BP1-B1-4-2 30 81-110, WS-BP1-B1-4-3 30 111-140, WS-BP1-B1-4-4 10 141-150", Lines(form));
+            Shot("split_new");
+            Assert.Equal("4", Ui.Get<SpinEdit>(form, "spin_BrCount").Text);
+            Assert.Equal("30", Ui.Get<SpinEdit>(form, "spin_BrNumber").Text);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            Assert.Empty(Ui.Messages);
+            DataTable m = App.Query("SELECT BrpId, RTRIM(PpNo) PpNo, PaPlNo, ManuCount, BrCount, CrySnNum, Operator FROM dbo.BreakPlate_m WHERE PaPlNo='WS-BP1-B1'");
+            Assert.Equal("PP-WS-BP1|WS-BP1-B1|100|4|100|1", string.Join("|", m.Rows[0]["PpNo"], m.Rows[0]["PaPlNo"], m.Rows[0]["ManuCount"], m.Rows[0]["BrCount"], m.Rows[0]["CrySnNum"], m.Rows[0]["Operator"]));
+            Assert.Equal(4, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.BreakPlate_d WHERE BrpId=@b AND Priority=3 AND ApOperator=1 AND ApDate IS NOT NULL", new System.Data.SqlClient.SqlParameter("@b", m.Rows[0]["BrpId"]))));
+            Assert.Equal(150, App.Scalar("SELECT LastSN FROM dbo.CrystalIndex WHERE CrystalId='KDP-BP1'"));
+            form.Close();
         }
     }
 }
