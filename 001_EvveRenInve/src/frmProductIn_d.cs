@@ -163,9 +163,8 @@ namespace EvveRen.Inve
                     re = true;
                 }
             }
-            // Runs even when the quantity box is empty, so Convert.ToDecimal gets an empty string
-            // or null EditValue and throws rather than flagging an error. Leaving the box blank
-            // reaches this line too.
+            // Runs only when the quantity passed the checks above; it is compared with what is
+            // still unreceived of the picked line (Tag), or with the inspected quantity.
             if (!re && Convert.ToDecimal(this.spin_Qry.EditValue.ToString()) > Convert.ToDecimal(this.txt_QryQc.Tag ?? this.txt_QryQc.Text.ToString().Trim()))
             {
                 spin_Qry.ErrorText = "入库数量不允许大于品检数量！";

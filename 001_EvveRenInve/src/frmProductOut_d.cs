@@ -169,8 +169,7 @@ namespace EvveRen.Inve
                     }
                     if (!IsReturn && Convert.ToDecimal(this.spin_Qty.EditValue.ToString()) > _InventoryQty)
                     {
-                        // This message replaces any earlier error text set on spin_Qty by the
-                        // checks above.
+                        // Checked only when the quantity passed the checks above.
                         this.spin_Qty.ErrorText = "出库数量不允许大于库存数量！ 现库存量：" + _InventoryQty.ToString();
                         IsReturn = true;
                     }

@@ -103,7 +103,7 @@ namespace EvveRen.Comp
             this.BindCmd();
 
             StrWhere = " AND LEFT(RIGHT(BrDate,12),4)+'年'+LEFT (BrDate,2)+'月'='" + DateTime.Now.Year
-                + "年" + DateTime.Now.Month + "月' ";
+                + "年" + DateTime.Now.Month.ToString("00") + "月' ";
             this.BindTree(Trvw_Navigation, null);
             Commonality.ClearFoot(this);
         }
@@ -185,7 +185,7 @@ namespace EvveRen.Comp
                 {
                     node.Nodes.Clear();
                 }
-                if (Trees.SelectedNode.Level == 0) //出库单号
+                if (node.Level == 0) //出库单号
                 {
                     #region 第2级<计划单号>
                     string sql = string.Empty;
@@ -207,7 +207,7 @@ namespace EvveRen.Comp
                     ExistOptRecord = false;
                     #endregion
                 }
-                else if (Trees.SelectedNode.Level >= 1)
+                else if (node.Level >= 1)
                 {
                     string sql = @"SELECT bpd.BrpId, RTRIM(bpd.PlateNo) PlateNo, ISNULL(bpd.Qty,0) Qty FROM BreakPlate_d bpd
                                             LEFT JOIN BreakPlate_m bpm ON bpd.BrpId=bpm.BrpId
@@ -462,11 +462,11 @@ namespace EvveRen.Comp
                                                             WHERE P.PpNo='" + this.txt_PpNo.Text.Trim().Replace("'", "''") + "'", PMModules.DbConnectionString);
             string indexSql = "SELECT CrystalId,LastSN FROM CrystalIndex WHERE CrystalId ='" + dtTmp.Rows[0]["CrystalId"].ToString().Trim().Replace("'", "''") + "'";
             FormDalTool.FillDataTable(ref dtIndex, true, indexSql, PMModules.DbConnectionString);
-            if (dtIndex.Rows.Count > 0)
+            if (dtIndex.Rows.Count > 0 && dt2.GetChanges(DataRowState.Added) != null) // only newly generated lines take new numbers
             {
                 dtIndex.Rows[0]["LastSN"] = Convert.ToInt32(dtIndex.Rows[0]["LastSN"].ToString()) + Convert.ToInt32(this.spin_CrySnNum.EditValue == null ? 0.ToString() : this.spin_CrySnNum.EditValue.ToString());
             }
-            else
+            else if (dtIndex.Rows.Count == 0)
             {
                 if (dtTmp.Rows[0]["CrystalId"].ToString().Trim() != string.Empty)
                 {
@@ -824,6 +824,7 @@ namespace EvveRen.Comp
         /// </summary>
         private void txtPaPlNo_Validating(object sender, CancelEventArgs e)
         {
+            this.txtPaPlNo.ErrorText = string.Empty;
             if (!this.txtPaPlNo.Text.Trim().Equals("") && (base.CurrFormEditMode == FormEditMode.EditRecord || base.CurrFormEditMode == FormEditMode.AddRecord))
             {
                 DataTable dt = new DataTable();

@@ -1578,6 +1578,9 @@ namespace EvveRen.Comp
 
                 System.Data.DataTable dtOrder = clientOrder1.Tables["ClientOrder"];
                 System.Data.DataTable dtWorksheet = clientOrder1.Tables["Worksheet"];
+                // A renamed order takes its lines along: each line carries the number in the box.
+                foreach (System.Data.DataRow Row in dtWorksheet.Rows)
+                    if (Row.RowState != DataRowState.Deleted && Row["OrderNo"].ToString() != btn_OrderNo.Text.Trim()) Row["OrderNo"] = btn_OrderNo.Text.Trim();
 
                 // GetChanges returns null when no row is in the requested state, hence the null
                 // checks before each table is queued.
@@ -1614,7 +1617,7 @@ namespace EvveRen.Comp
 
                 if (dtModified != null)
                 {
-                    selWorksheetModify.strSelectTablesql = " SELECT WsNo,PrCaId, Status, IsReport, ProductNo, CrystalId, ProductName, ClientProdName, Duedate, Theta, ThetaPlus, ThetaMinus, Phi, PhiPlus, PhiMinus, Width, WidthPlus, WidthMinus, Height, HeightPlus, HeightMinus, Length, LengthPlus, LengthMinus, OtherAngle, OtherSize, Spec, DrawingNo, RefDrawingNo, WedgeAngle, SAndD,PAndN, Parallel, Flatness, Side1, Side2, Side3, Side4, Side5, Side6, Curvature, Stuff, Wavelength, Outsource, Qty,ClientCode, Memo, Groovy, IsCoating, CoolCraftCard, CoatingCraftCard, Bracket, ProjectStaff,ProcDemand, BakCraftCard, DelayNote FROM dbo.Worksheet  WHERE 1=2 "; ;
+                    selWorksheetModify.strSelectTablesql = " SELECT WsNo,OrderNo,PrCaId, Status, IsReport, ProductNo, CrystalId, ProductName, ClientProdName, Duedate, Theta, ThetaPlus, ThetaMinus, Phi, PhiPlus, PhiMinus, Width, WidthPlus, WidthMinus, Height, HeightPlus, HeightMinus, Length, LengthPlus, LengthMinus, OtherAngle, OtherSize, Spec, DrawingNo, RefDrawingNo, WedgeAngle, SAndD,PAndN, Parallel, Flatness, Side1, Side2, Side3, Side4, Side5, Side6, Curvature, Stuff, Wavelength, Outsource, Qty,ClientCode, Memo, Groovy, IsCoating, CoolCraftCard, CoatingCraftCard, Bracket, ProjectStaff,ProcDemand, BakCraftCard, DelayNote FROM dbo.Worksheet  WHERE 1=2 "; ;
                     selWorksheetModify.TB_Select = dtModified;
                     htbInput.Add(htbInput.Count, selWorksheetModify);
                 }
@@ -1861,6 +1864,7 @@ namespace EvveRen.Comp
 
             private void frmClientOrder_FormSearchEvent(object sender, LFSEventArgs e)
             {
+                frmFind.OrderNo = string.Empty; // a dialog closed without a pick leaves the form as it is
                 frmFind.ShowDialog();
 
                 // An empty OrderNo means the dialog was closed without choosing an order, and the

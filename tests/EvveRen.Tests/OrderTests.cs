@@ -14,13 +14,6 @@ namespace EvveRen.Tests
     [Collection("app")]
     public class OrderTests
     {
-        static void Shot(string name)
-        {
-            if (Environment.GetEnvironmentVariable("J14_SHOTS") == null) return;
-            Application.DoEvents();
-            System.Diagnostics.Process.Start("import", "-window root /tmp/j14_" + name + ".png").WaitForExit();
-        }
-
         // A user's click on a dialog button: the focus moves to it first (validating the editor left), then it clicks.
         static void Click(Form f, string button)
         {
@@ -30,7 +23,6 @@ namespace EvveRen.Tests
             Application.DoEvents();
             Control ac = f.ActiveControl;
             while (ac != null && ac != b) ac = ac.Parent;
-            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", "click " + button + " ac=" + f.ActiveControl?.Name + "/" + f.ActiveControl?.Parent?.Name + "\n");
             if (ac == b) b.PerformClick();
             else f.DialogResult = DialogResult.Abort;
         }
@@ -44,17 +36,10 @@ namespace EvveRen.Tests
             e.Text = text;
             e.Parent.SelectNextControl(e, true, true, false, true);
             Application.DoEvents();
-            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", editor + " cf=" + e.ContainsFocus + " ac=" + f.ActiveControl?.Name + "/" + f.ActiveControl?.Parent?.Name + " err=" + e.ErrorText + "\n");
             return !e.ContainsFocus;
         }
 
-        // The reused search dialogs are answered again each time they are shown.
-        static void Again(Form dialog)
-        {
-            ((HashSet<Form>)typeof(Ui).GetField("seen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove(dialog);
-        }
-
-        static Action<Form> Line(string wsNo, Action<Form> more = null)
+        static Action<Form> Line(string wsNo)
         {
             return f =>
             {
@@ -64,14 +49,13 @@ namespace EvveRen.Tests
                 Ui.Get<TextEdit>(f, "txt_ProductName").Text = "晶片";
                 Ui.Get<SpinEdit>(f, "Spin_Qty").EditValue = 12m;
                 Ui.Get<DateEdit>(f, "date_Duedate").EditValue = new DateTime(2026, 12, 31);
-                if (more != null) more(f);
                 Click(f, "btn_Ok");
             };
         }
 
-        static void AddLine(frmClientOrder form, string wsNo, Action<Form> more = null)
+        static void AddLine(frmClientOrder form, string wsNo)
         {
-            Ui.Answer(Line(wsNo, more));
+            Ui.Answer(Line(wsNo));
             DoubleClick(form, null);
         }
 
@@ -106,7 +90,6 @@ namespace EvveRen.Tests
         {
             Ui.Answer((Action<Form>)(f =>
             {
-                Again(f);
                 Ui.Get<RadioGroup>(f, "ConfirmState").SelectedIndex = state;
                 Ui.Get<TextEdit>(f, "txt_WsNo").Text = wsNo;
                 Ui.Get<SimpleButton>(f, "btn_Search").PerformClick();
@@ -124,15 +107,13 @@ namespace EvveRen.Tests
         public void Create_an_order_with_its_work_orders()
         {
             var form = NewOrder("co-a1", "WS-A1-1", "ws-a1-2");
-            Shot("order_saved");
             Assert.Empty(Ui.Messages);
             Assert.Equal("CO-A1", OrderOnForm(form));
             DataTable co = App.Query("SELECT RTRIM(OrderNo) OrderNo, OrderType, IsAudit FROM dbo.ClientOrder WHERE OrderNo='CO-A1'");
             Assert.Equal("0", co.Rows[0]["OrderType"]);
             Assert.Equal(false, co.Rows[0]["IsAudit"]);
-            foreach (DataRow r in App.Query("SELECT * FROM dbo.Worksheet WHERE OrderNo='CO-A1'").Rows) System.IO.File.AppendAllText("/tmp/j14_dbg.txt", string.Join("|", r.ItemArray) + "\n");
             Assert.Equal(2, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.Worksheet WHERE OrderNo='CO-A1' AND Qty=12 AND Status=0")));
-            Assert.Equal(1, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.Worksheet WHERE WsNo='WS-A1-2'")));
+            Assert.Equal("WS-A1-1,WS-A1-2", string.Join(",", Array.ConvertAll(App.Query("SELECT RTRIM(WsNo) FROM dbo.Worksheet WHERE OrderNo='CO-A1' ORDER BY WsNo").Select(), r => r[0].ToString())));
             Assert.Equal(2, Ui.Get<GridView>(form, "gridView1").RowCount);
             form.Close();
         }
@@ -206,6 +187,12 @@ namespace EvveRen.Tests
             var form = Find(Ui.Open<frmClientOrder>(), "WS-F1", 2);
             Assert.Equal("CO-F1", OrderOnForm(form));
             Assert.Equal("WS-F1-1", Ui.Get<GridView>(form, "gridView1").GetDataRow(0)["WsNo"]);
+            Ui.Tool(form, 0);
+            Type(form, "btn_OrderNo", "CO-F3");
+            AddLine(form, "WS-F3-1");
+            Ui.Tool(form, 4);
+            Find(form, "WS-NONE");
+            Assert.Equal("CO-F3", OrderOnForm(form));
             form.Close();
         }
 
@@ -217,6 +204,7 @@ namespace EvveRen.Tests
             Ui.Tool(form, 1);
             Assert.True(Type(form, "btn_OrderNo", "CO-E1"));
             Assert.Equal("", Ui.Get<BaseEdit>(form, "btn_OrderNo").ErrorText);
+            Assert.True(Type(form, "btn_OrderNo", "co-e1r"));
             Type(form, "txt_Salesman", "王五");
             Ui.Answer((Action<Form>)(f => { Ui.Get<SpinEdit>(f, "Spin_Qty").EditValue = 30m; Click(f, "btn_Ok"); }));
             DoubleClick(form, "WS-E1-1");
@@ -226,9 +214,11 @@ namespace EvveRen.Tests
             Ui.Answer();
             Ui.Tool(form, 4);
             Assert.Empty(Ui.Messages);
-            Assert.Equal("王五", App.Scalar("SELECT Salesman FROM dbo.ClientOrder WHERE OrderNo='CO-E1'"));
+            Assert.Equal("王五", App.Scalar("SELECT Salesman FROM dbo.ClientOrder WHERE OrderNo='CO-E1R'"));
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.ClientOrder WHERE OrderNo='CO-E1'"));
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.Worksheet WHERE WsNo='WS-E1-2'"));
             Assert.Equal(30m, App.Scalar("SELECT Qty FROM dbo.Worksheet WHERE WsNo='WS-E1-1'"));
-            Assert.Equal("WS-E1-1,WS-E1-3", string.Join(",", Array.ConvertAll(App.Query("SELECT RTRIM(WsNo) FROM dbo.Worksheet WHERE OrderNo='CO-E1' ORDER BY WsNo").Select(), r => r[0].ToString())));
+            Assert.Equal("WS-E1-1,WS-E1-3", string.Join(",", Array.ConvertAll(App.Query("SELECT RTRIM(WsNo) FROM dbo.Worksheet WHERE OrderNo='CO-E1R' ORDER BY WsNo").Select(), r => r[0].ToString())));
             Assert.Equal(2, Ui.Get<GridView>(form, "gridView1").RowCount);
 
             // viewing a line outside edit mode: read-only
@@ -373,7 +363,6 @@ namespace EvveRen.Tests
             {
                 shown = Ui.Get<TextEdit>(f, "txt_WsNo").Text + "/" + Ui.Get<TextEdit>(f, "txt_OrderNo").Text + "/" + Ui.Get<SpinEdit>(f, "Spin_Qty").Text;
                 readOnly = Ui.Get<TextEdit>(f, "txt_ProductNo").Properties.ReadOnly && Ui.Get<SpinEdit>(f, "Spin_Qty").Properties.ReadOnly;
-                Shot("worksheet_info");
                 Click(f, "btn_Ok");
             }));
             PMModules.OpenWorksheetInfo(null, "WS-W1-1");
@@ -422,13 +411,10 @@ namespace EvveRen.Tests
         {
             string parent = Plan("WS-BP1", 100, "KDP-BP1", 50);
             var form = Ui.Open<frmBreakPlate_m>();
-            var bar = Ui.Get<ToolStrip>(form, "TLSP_OptManage");
-            System.IO.File.AppendAllText("/tmp/j14_dbg.txt", string.Join(",", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ToolStripItem>(bar.Items), it => it.Text)) + "\n");
             NewSplit(form, parent, 30, 100, DialogResult.Yes);
             Assert.Equal(new[] { "此次分盘不能够平均，是否增加一盘存放剩余数量？" }, Ui.Messages.ToArray());
             Assert.Equal("PP-WS-BP1", Ui.Get<TextEdit>(form, "txt_PpNo").Text);
             Assert.Equal("WS-BP1-B1-4-1 30 51-80, WS-BP1-B1-4-2 30 81-110, WS-BP1-B1-4-3 30 111-140, WS-BP1-B1-4-4 10 141-150", Lines(form));
-            Shot("split_new");
             Assert.Equal("4", Ui.Get<SpinEdit>(form, "spin_BrCount").Text);
             Assert.Equal("30", Ui.Get<SpinEdit>(form, "spin_BrNumber").Text);
             Ui.Answer();
@@ -439,6 +425,221 @@ namespace EvveRen.Tests
             Assert.Equal(4, Convert.ToInt32(App.Scalar("SELECT COUNT(*) FROM dbo.BreakPlate_d WHERE BrpId=@b AND Priority=3 AND ApOperator=1 AND ApDate IS NOT NULL", new System.Data.SqlClient.SqlParameter("@b", m.Rows[0]["BrpId"]))));
             Assert.Equal(150, App.Scalar("SELECT LastSN FROM dbo.CrystalIndex WHERE CrystalId='KDP-BP1'"));
             form.Close();
+        }
+
+        static TreeNode Select(frmBreakPlate_m form, TreeNode node)
+        {
+            Ui.Get<TreeView>(form, "Trvw_Navigation").SelectedNode = node;
+            Application.DoEvents();
+            return node;
+        }
+
+        static string Kids(TreeNode node)
+        {
+            var r = new List<string>();
+            foreach (TreeNode n in node.Nodes) r.Add(n.Text);
+            return string.Join(",", r);
+        }
+
+        [Fact]
+        public void Browse_the_splits_of_the_month_and_search()
+        {
+            string parent = Plan("WS-BP2", 40, "KDP-BP2", 0);
+            var form = NewSplit(Ui.Open<frmBreakPlate_m>(), parent, 20, 0);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            Ui.Answer((Action<Form>)(f =>
+            {
+                Ui.Get<TextEdit>(f, "txt_PpNo").Text = "PP-WS-BP2";
+                Ui.Get<SimpleButton>(f, "btn_Ok").PerformClick();
+            }));
+            Ui.Tool(form, 0);
+            Assert.Empty(Ui.Messages);
+            var root = Ui.Get<TreeView>(form, "Trvw_Navigation").Nodes[0];
+            Assert.Equal("WS-BP2-B1", Kids(root));
+            Select(form, root.Nodes[0]);
+            Assert.Equal("WS-BP2-B1-2-1,WS-BP2-B1-2-2", Kids(root.Nodes[0]));
+            Assert.Equal("WS-BP2-B1", Ui.Get<TextEdit>(form, "txtPaPlNo").Text);
+            Assert.Equal("WS-BP2-B1-2-1 20 , WS-BP2-B1-2-2 20 ", Lines(form));
+            Assert.True(form.ToolEditVisible && form.ToolDelVisible);
+            form.Close();
+
+            form = Ui.Open<frmBreakPlate_m>();
+            root = Ui.Get<TreeView>(form, "Trvw_Navigation").Nodes[0];
+            Select(form, root);
+            Assert.Contains("WS-BP2-B1", Kids(root));
+            form.Close();
+        }
+
+        static frmBreakPlate_m OpenSplit(string ppNo)
+        {
+            var form = Ui.Open<frmBreakPlate_m>();
+            Ui.Answer((Action<Form>)(f => { Ui.Get<TextEdit>(f, "txt_PpNo").Text = ppNo; Ui.Get<SimpleButton>(f, "btn_Ok").PerformClick(); }));
+            Ui.Tool(form, 0);
+            Select(form, Ui.Get<TreeView>(form, "Trvw_Navigation").Nodes[0].Nodes[0]);
+            return form;
+        }
+
+        static void FocusPlate(frmBreakPlate_m form, string plateNo)
+        {
+            var view = Ui.Get<GridView>(form, "gridView1");
+            for (int i = 0; i < view.RowCount; i++)
+                if (view.GetDataRow(i)["PlateNo"].ToString() == plateNo) view.FocusedRowHandle = i;
+        }
+
+        [Fact]
+        public void Edit_and_delete_split_lines_and_a_split()
+        {
+            string parent = Plan("WS-BP3", 60, "KDP-BP3", 0);
+            var form = NewSplit(Ui.Open<frmBreakPlate_m>(), parent, 20, 60);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            form.Close();
+
+            form = OpenSplit("PP-WS-BP3");
+            Ui.Tool(form, 3);
+            FocusPlate(form, "WS-BP3-B1-3-1");
+            Ui.Answer((Action<Form>)(f => { Type(f, "spin_Qty", "25"); Click(f, "btn_Ok"); }));
+            Ui.Call(form, "gridView1_DoubleClick", null, EventArgs.Empty);
+            FocusPlate(form, "WS-BP3-B1-3-3");
+            Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("WS-BP3-B1-3-1 25,WS-BP3-B1-3-2 20", string.Join(",", Array.ConvertAll(App.Query(
+                "SELECT PlateNo + ' ' + CAST(Qty AS varchar(10)) FROM dbo.BreakPlate_d D JOIN dbo.BreakPlate_m M ON M.BrpId=D.BrpId WHERE M.PaPlNo='WS-BP3-B1' ORDER BY PlateNo").Select(), r => r[0].ToString())));
+            Assert.Equal(60, App.Scalar("SELECT LastSN FROM dbo.CrystalIndex WHERE CrystalId='KDP-BP3'"));
+            form.Close();
+
+            // refusals: a plate used by QC, transfer, progress or split further
+            string[] uses = {
+                "INSERT INTO dbo.ProductQc_m (QcNo, PlateNo, WcCode, QcDate) VALUES ('CK-J14', 'WS-BP3-B1-3-2', 'WC1', GETDATE())",
+                "INSERT INTO dbo.ManuDisplace_d (MdNo, IWcCode, PlateNo) VALUES ('MD-J14', 'WC1', 'WS-BP3-B1-3-2')",
+                "INSERT INTO dbo.ManuGuage_d (MgNo, PlateNo) VALUES ('MG-J14', 'WS-BP3-B1-3-2')" };
+            string[] undo = { "DELETE FROM dbo.ProductQc_m WHERE QcNo='CK-J14'", "DELETE FROM dbo.ManuDisplace_d WHERE MdNo='MD-J14'", "DELETE FROM dbo.ManuGuage_d WHERE MgNo='MG-J14'" };
+            var seen = new List<string>();
+            for (int k = 0; k < uses.Length; k++)
+            {
+                App.Exec(uses[k]);
+                form = OpenSplit("PP-WS-BP3");
+                Ui.Answer();
+                Ui.Tool(form, 4);
+                Ui.Tool(form, 3);
+                FocusPlate(form, "WS-BP3-B1-3-2");
+                Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+                Ui.Tool(form, 7);
+                seen.AddRange(Ui.Messages);
+                form.Close();
+                App.Exec(undo[k]);
+            }
+            Assert.Equal(new[] { "该分盘记录已有盘号在成品检验被引用，不允许删除！", "该分盘记录已有盘号在成品检验被引用，不允许删除！",
+                "该分盘记录已有盘号在生产移转明细被引用，不允许删除！", "该分盘记录已有盘号在生产移转明细被引用，不允许删除！",
+                "该分盘记录已有盘号在生产进度明细被引用，不允许删除！", "该分盘记录已有盘号在生产进度明细被引用，不允许删除！" }, seen.ToArray());
+
+            App.Exec("INSERT INTO dbo.BreakPlate_m (PpNo, BrDate, PaPlNo) VALUES ('PP-WS-BP3', GETDATE(), 'WS-BP3-B1-3-1')");
+            form = OpenSplit("PP-WS-BP3");
+            Ui.Answer();
+            Ui.Tool(form, 4);
+            Ui.Tool(form, 3);
+            FocusPlate(form, "WS-BP3-B1-3-1");
+            Ui.Call(form, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Ui.Get<SimpleButton>(form, "simpleButton1").PerformClick();
+            Ui.Tool(form, 7);
+            Assert.Equal(new[] { "该盘节点下有子盘号已分盘，不允许删除！", "该盘节点下以有子盘号，不允许删除！", "该盘节点下有子盘号已分盘，不允许再次分盘！" }, Ui.Messages.ToArray());
+            App.Exec("DELETE FROM dbo.BreakPlate_m WHERE PaPlNo='WS-BP3-B1-3-1'");
+
+            Ui.Answer(DialogResult.Cancel);
+            Ui.Tool(form, 4);
+            Assert.NotNull(App.Scalar("SELECT 1 FROM dbo.BreakPlate_m WHERE PaPlNo='WS-BP3-B1'"));
+            Ui.Answer(DialogResult.OK);
+            Ui.Tool(form, 4);
+            Assert.Equal(new[] { "确认删除当前记录？" }, Ui.Messages.ToArray());
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.BreakPlate_m WHERE PaPlNo='WS-BP3-B1'"));
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.BreakPlate_d WHERE PlateNo LIKE 'WS-BP3-B1-%'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void Split_checks_refuse_bad_input()
+        {
+            string parent = Plan("WS-BP4", 10, "KDP-BP4", 0);
+            var form = Ui.Open<frmBreakPlate_m>();
+            Ui.Tool(form, 2);
+            Assert.False(Type(form, "txtPaPlNo", "WS-NONE-B1"));
+            Assert.Equal("系统不存在该盘号！", Ui.Get<BaseEdit>(form, "txtPaPlNo").ErrorText);
+            Assert.True(Type(form, "txtPaPlNo", parent));
+            var gen = Ui.Get<SimpleButton>(form, "simpleButton1");
+            gen.PerformClick();
+            Assert.Equal("分盘数量不允许为0！", Ui.Get<BaseEdit>(form, "spin_BrNumber").ErrorText);
+            Type(form, "spin_BrNumber", "11");
+            gen.PerformClick();
+            Assert.Equal("分盘数量不允许大于加工数量！", Ui.Get<BaseEdit>(form, "spin_BrNumber").ErrorText);
+            Type(form, "spin_BrNumber", "3");
+            Type(form, "spin_CrySnNum", "11");
+            gen.PerformClick();
+            Assert.Equal("编号数量不允许大于加工数量！", Ui.Get<BaseEdit>(form, "spin_CrySnNum").ErrorText);
+            Type(form, "spin_CrySnNum", "0");
+            Ui.Answer(DialogResult.No);
+            gen.PerformClick();
+            Assert.Equal("WS-BP4-B1-3-1 3 , WS-BP4-B1-3-2 3 , WS-BP4-B1-3-3 4 ", Lines(form));
+            Ui.Answer(DialogResult.Yes);
+            gen.PerformClick();
+            Assert.Equal("WS-BP4-B1-4-1 3 , WS-BP4-B1-4-2 3 , WS-BP4-B1-4-3 3 , WS-BP4-B1-4-4 1 ", Lines(form));
+            Ui.Get<DateEdit>(form, "date_BrDate").EditValue = null;
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            Assert.Equal("分盘日期不允许为空！", Ui.Get<BaseEdit>(form, "date_BrDate").ErrorText);
+            Ui.Tool(form, 7);
+            Assert.Null(App.Scalar("SELECT 1 FROM dbo.BreakPlate_m WHERE PaPlNo='WS-BP4-B1'"));
+
+            form.Close();
+            form = NewSplit(Ui.Open<frmBreakPlate_m>(), parent, 5, 0);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            Ui.Tool(form, 2);
+            Assert.False(Type(form, "txtPaPlNo", parent));
+            Assert.Equal("该上级盘号已有分盘！不允许再次分盘", Ui.Get<BaseEdit>(form, "txtPaPlNo").ErrorText);
+            Ui.Tool(form, 7);
+            form.Close();
+        }
+
+        [Fact]
+        public void Print_the_split_and_the_edit_and_print_rights()
+        {
+            string report = System.IO.Path.Combine(Application.StartupPath, "Report");
+            System.IO.Directory.CreateDirectory(report);
+            System.IO.File.Copy("/work/main/bin/Report/BreakPlate_d.frx", System.IO.Path.Combine(report, "BreakPlate_d.frx"), true);
+            string parent = Plan("WS-BP5", 10, "KDP-BP5", 0);
+            var form = NewSplit(Ui.Open<frmBreakPlate_m>(), parent, 5, 10);
+            Ui.Answer();
+            Ui.Tool(form, 6);
+            form.Close();
+            form = OpenSplit("PP-WS-BP5");
+            string printed = null;
+            Ui.Answer((Action<Form>)(f =>
+            {
+                var grid = (DataGridView)f.Controls[0].Controls[0].Controls[0];
+                printed = f.Text + ":" + grid.Rows.Count + ":" + grid.Columns[0].HeaderText;
+                f.Close();
+            }));
+            Ui.Tool(form, 10);
+            Assert.Equal("预览 - 分盘明细:2:盘号", printed);
+            form.Close();
+
+            App.Exec("INSERT INTO dbo.UserInfo (UID, UserName, UserAlias) VALUES (1403, 'j14plate', '分盘员')");
+            App.Exec("INSERT INTO dbo.ModulePopedom (UID, ModuleId, PopedomId) VALUES (1403, @m, 1)", new System.Data.SqlClient.SqlParameter("@m", (int)ModuleIdEnum.frmBreakPlateModuleId));
+            try
+            {
+                App.SignIn(1403);
+                form = OpenSplit("PP-WS-BP5");
+                Assert.Equal(new[] { false, false, false, true }, new[] { form.ToolAddVisible, form.ToolEditVisible, form.ToolDelVisible, form.ToolPrintVisible });
+                form.Close();
+                App.Exec("DELETE FROM dbo.ModulePopedom WHERE UID=1403");
+                form = Ui.Open<frmBreakPlate_m>();
+                Assert.False(form.ToolPrintVisible);
+                form.Close();
+            }
+            finally { App.SignIn(1); }
         }
     }
 }

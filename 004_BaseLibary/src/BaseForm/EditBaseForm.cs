@@ -176,10 +176,18 @@ namespace BaseLibary.BaseForm
 
         private void OnPrint(object sender, EventArgs e)
         {
-            if (printMenuShow && printMenu != null)
+            // A menu whose items are all hidden would show nothing; the button then prints directly.
+            if (printMenuShow && printMenu != null && HasShownItem(printMenu))
                 printMenu.Show(TLSP_OptManage, new Point(tsPrint.Bounds.Left, tsPrint.Bounds.Bottom));
             else
                 Fire(FormPrintEvent);
+        }
+
+        private static bool HasShownItem(ToolStrip menu)
+        {
+            foreach (ToolStripItem item in menu.Items)
+                if (item.Available) return true;
+            return false;
         }
 
         private void OnTree(object sender, EventArgs e)

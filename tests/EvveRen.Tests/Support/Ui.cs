@@ -37,6 +37,7 @@ namespace EvveRen.Tests
 
         private static void Tick(object sender, EventArgs e)
         {
+            seen.RemoveWhere(f => !f.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Visible || !f.Modal || seen.Contains(f)) continue;
