@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using EvveRen.ManuManage;
 using Xunit;
 
@@ -24,6 +26,25 @@ namespace EvveRen.Tests
             finally
             {
                 App.SignIn(1);
+            }
+        }
+
+        [Fact]
+        public void The_main_window_menu_opens_each_form_as_a_child_with_its_title()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                var entries = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.Cast<ToolStripItem>()).ToList();
+                Assert.Equal(19, entries.Count);
+                entries.First(m => m.Text == "成品出库").PerformClick();
+                entries.First(m => m.Text == "工作中心").PerformClick();
+                Application.DoEvents();
+                Form stockOut = main.MdiChildren.Single(f => f is EvveRen.Inve.FrmProductIO);
+                Assert.Equal("成品出库", stockOut.Text);
+                Assert.Equal(EvveRen.Inve.FrmProductIO.FormType.NormalOutFromType, ((EvveRen.Inve.FrmProductIO)stockOut).CurrFormType);
+                Assert.Equal("工作中心", main.MdiChildren.Single(f => f is EvveRen.Base.FrmWorkCentre).Text);
+                foreach (Form child in main.MdiChildren) child.Close();
             }
         }
     }
