@@ -5,32 +5,6 @@ namespace EvveRen.Base.DataSet {
     
     public partial class Ds_Base : global::System.Data.DataSet {
         
-        private CalendarDataTable tableCalendar;
-
-        private WorkSectionDataTable tableWorkSection;
-
-        private QcItemsDataTable tableQcItems;
-
-        private CrCardAccessListDataTable tableCrCardAccessList;
-
-        private CrCardDiagramDataTable tableCrCardDiagram;
-
-        private QcClassDataTable tableQcClass;
-
-        private WorkCentreDataTable tableWorkCentre;
-
-        private QcConfigureDataTable tableQcConfigure;
-
-        private EmployeeDataTable tableEmployee;
-
-        private CraftCardDataTable tableCraftCard;
-
-        private EquipmentDataTable tableEquipment;
-
-        private DepartmentDataTable tableDepartment;
-
-        private global::System.Data.SchemaSerializationMode _schemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
-
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public Ds_Base() {
             this.BeginInit();
@@ -39,231 +13,22 @@ namespace EvveRen.Base.DataSet {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected Ds_Base(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                base(info, context, false) {
-            this.InitVars();
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public CalendarDataTable Calendar {
-            get {
-                return this.tableCalendar;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public WorkSectionDataTable WorkSection {
-            get {
-                return this.tableWorkSection;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public QcItemsDataTable QcItems {
-            get {
-                return this.tableQcItems;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public CrCardAccessListDataTable CrCardAccessList {
-            get {
-                return this.tableCrCardAccessList;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public CrCardDiagramDataTable CrCardDiagram {
-            get {
-                return this.tableCrCardDiagram;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public QcClassDataTable QcClass {
-            get {
-                return this.tableQcClass;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public WorkCentreDataTable WorkCentre {
-            get {
-                return this.tableWorkCentre;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public QcConfigureDataTable QcConfigure {
-            get {
-                return this.tableQcConfigure;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public EmployeeDataTable Employee {
-            get {
-                return this.tableEmployee;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public CraftCardDataTable CraftCard {
-            get {
-                return this.tableCraftCard;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public EquipmentDataTable Equipment {
-            get {
-                return this.tableEquipment;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public DepartmentDataTable Department {
-            get {
-                return this.tableDepartment;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.ComponentModel.Browsable(true)]
-        [global::System.ComponentModel.DesignerSerializationVisibilityAttribute(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
-        public override global::System.Data.SchemaSerializationMode SchemaSerializationMode {
-            get {
-                return this._schemaSerializationMode;
-            }
-            set {
-                this._schemaSerializationMode = value;
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public override global::System.Data.DataSet Clone() {
-            Ds_Base cln = ((Ds_Base)(base.Clone()));
-            cln.InitVars();
-            cln.SchemaSerializationMode = this.SchemaSerializationMode;
-            return cln;
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected override bool ShouldSerializeTables() {
-            return false;
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected override bool ShouldSerializeRelations() {
-            return false;
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal void InitVars() {
-            this.tableCalendar = (((CalendarDataTable)(base.Tables["Calendar"])));
-            if ((this.tableCalendar != null)) {
-                this.tableCalendar.InitVars();
-            }
-            this.tableWorkSection = (((WorkSectionDataTable)(base.Tables["WorkSection"])));
-            if ((this.tableWorkSection != null)) {
-                this.tableWorkSection.InitVars();
-            }
-            this.tableQcItems = (((QcItemsDataTable)(base.Tables["QcItems"])));
-            if ((this.tableQcItems != null)) {
-                this.tableQcItems.InitVars();
-            }
-            this.tableCrCardAccessList = (((CrCardAccessListDataTable)(base.Tables["CrCardAccessList"])));
-            if ((this.tableCrCardAccessList != null)) {
-                this.tableCrCardAccessList.InitVars();
-            }
-            this.tableCrCardDiagram = (((CrCardDiagramDataTable)(base.Tables["CrCardDiagram"])));
-            if ((this.tableCrCardDiagram != null)) {
-                this.tableCrCardDiagram.InitVars();
-            }
-            this.tableQcClass = (((QcClassDataTable)(base.Tables["QcClass"])));
-            if ((this.tableQcClass != null)) {
-                this.tableQcClass.InitVars();
-            }
-            this.tableWorkCentre = (((WorkCentreDataTable)(base.Tables["WorkCentre"])));
-            if ((this.tableWorkCentre != null)) {
-                this.tableWorkCentre.InitVars();
-            }
-            this.tableQcConfigure = (((QcConfigureDataTable)(base.Tables["QcConfigure"])));
-            if ((this.tableQcConfigure != null)) {
-                this.tableQcConfigure.InitVars();
-            }
-            this.tableEmployee = (((EmployeeDataTable)(base.Tables["Employee"])));
-            if ((this.tableEmployee != null)) {
-                this.tableEmployee.InitVars();
-            }
-            this.tableCraftCard = (((CraftCardDataTable)(base.Tables["CraftCard"])));
-            if ((this.tableCraftCard != null)) {
-                this.tableCraftCard.InitVars();
-            }
-            this.tableEquipment = (((EquipmentDataTable)(base.Tables["Equipment"])));
-            if ((this.tableEquipment != null)) {
-                this.tableEquipment.InitVars();
-            }
-            this.tableDepartment = (((DepartmentDataTable)(base.Tables["Department"])));
-            if ((this.tableDepartment != null)) {
-                this.tableDepartment.InitVars();
-            }
-        }
-
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void InitClass() {
             this.DataSetName = "Ds_Base";
             this.Prefix = "";
             this.EnforceConstraints = true;
-            this.SchemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
-            this.tableCalendar = new CalendarDataTable();
-            base.Tables.Add(this.tableCalendar);
-            this.tableWorkSection = new WorkSectionDataTable();
-            base.Tables.Add(this.tableWorkSection);
-            this.tableQcItems = new QcItemsDataTable();
-            base.Tables.Add(this.tableQcItems);
-            this.tableCrCardAccessList = new CrCardAccessListDataTable();
-            base.Tables.Add(this.tableCrCardAccessList);
-            this.tableCrCardDiagram = new CrCardDiagramDataTable();
-            base.Tables.Add(this.tableCrCardDiagram);
-            this.tableQcClass = new QcClassDataTable();
-            base.Tables.Add(this.tableQcClass);
-            this.tableWorkCentre = new WorkCentreDataTable();
-            base.Tables.Add(this.tableWorkCentre);
-            this.tableQcConfigure = new QcConfigureDataTable();
-            base.Tables.Add(this.tableQcConfigure);
-            this.tableEmployee = new EmployeeDataTable();
-            base.Tables.Add(this.tableEmployee);
-            this.tableCraftCard = new CraftCardDataTable();
-            base.Tables.Add(this.tableCraftCard);
-            this.tableEquipment = new EquipmentDataTable();
-            base.Tables.Add(this.tableEquipment);
-            this.tableDepartment = new DepartmentDataTable();
-            base.Tables.Add(this.tableDepartment);
+            base.Tables.Add(new CalendarDataTable());
+            base.Tables.Add(new WorkSectionDataTable());
+            base.Tables.Add(new QcItemsDataTable());
+            base.Tables.Add(new CrCardAccessListDataTable());
+            base.Tables.Add(new CrCardDiagramDataTable());
+            base.Tables.Add(new QcClassDataTable());
+            base.Tables.Add(new WorkCentreDataTable());
+            base.Tables.Add(new QcConfigureDataTable());
+            base.Tables.Add(new EmployeeDataTable());
+            base.Tables.Add(new CraftCardDataTable());
+            base.Tables.Add(new EquipmentDataTable());
+            base.Tables.Add(new DepartmentDataTable());
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -336,27 +101,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal CalendarDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected CalendarDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CalIdColumn {
                 get {
@@ -453,21 +197,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnSun2;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CalendarRow this[int index] {
-                get {
-                    return ((CalendarRow)(this.Rows[index]));
-                }
-            }
-
             public event CalendarRowChangeEventHandler CalendarRowChanging;
 
             public event CalendarRowChangeEventHandler CalendarRowChanged;
@@ -475,36 +204,6 @@ namespace EvveRen.Base.DataSet {
             public event CalendarRowChangeEventHandler CalendarRowDeleting;
 
             public event CalendarRowChangeEventHandler CalendarRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddCalendarRow(CalendarRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CalendarRow AddCalendarRow(int CalId, string CalName, bool Mon, bool Tues, bool Wed, bool Thur, bool Fri, bool Sat, bool Sun, int Mon2, int Tues2, int Wed2, int Thur2, int Fri2, int Sat2, int Sun2) {
-                CalendarRow rowCalendarRow = ((CalendarRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        CalId,
-                        CalName,
-                        Mon,
-                        Tues,
-                        Wed,
-                        Thur,
-                        Fri,
-                        Sat,
-                        Sun,
-                        Mon2,
-                        Tues2,
-                        Wed2,
-                        Thur2,
-                        Fri2,
-                        Sat2,
-                        Sun2};
-                rowCalendarRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowCalendarRow);
-                return rowCalendarRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -577,11 +276,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CalendarRow NewCalendarRow() {
-                return ((CalendarRow)(this.NewRow()));
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new CalendarRow(builder);
             }
@@ -623,10 +317,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCalendarRow(CalendarRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -646,27 +336,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal WorkSectionDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected WorkSectionDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SectIdColumn {
                 get {
                     return this.columnSectId;
@@ -678,21 +347,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnSectName;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkSectionRow this[int index] {
-                get {
-                    return ((WorkSectionRow)(this.Rows[index]));
-                }
-            }
-
             public event WorkSectionRowChangeEventHandler WorkSectionRowChanging;
 
             public event WorkSectionRowChangeEventHandler WorkSectionRowChanged;
@@ -700,22 +354,6 @@ namespace EvveRen.Base.DataSet {
             public event WorkSectionRowChangeEventHandler WorkSectionRowDeleting;
 
             public event WorkSectionRowChangeEventHandler WorkSectionRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddWorkSectionRow(WorkSectionRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkSectionRow AddWorkSectionRow(int SectId, string SectName) {
-                WorkSectionRow rowWorkSectionRow = ((WorkSectionRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        SectId,
-                        SectName};
-                rowWorkSectionRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowWorkSectionRow);
-                return rowWorkSectionRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -743,11 +381,6 @@ namespace EvveRen.Base.DataSet {
                 base.Columns.Add(this.columnSectName);
                 this.columnSectId.AllowDBNull = false;
                 this.columnSectName.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkSectionRow NewWorkSectionRow() {
-                return ((WorkSectionRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -792,10 +425,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveWorkSectionRow(WorkSectionRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -816,27 +445,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal QcItemsDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected QcItemsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn QiIdColumn {
                 get {
@@ -861,21 +469,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnSortNum;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcItemsRow this[int index] {
-                get {
-                    return ((QcItemsRow)(this.Rows[index]));
-                }
-            }
-
             public event QcItemsRowChangeEventHandler QcItemsRowChanging;
 
             public event QcItemsRowChangeEventHandler QcItemsRowChanged;
@@ -883,24 +476,6 @@ namespace EvveRen.Base.DataSet {
             public event QcItemsRowChangeEventHandler QcItemsRowDeleting;
 
             public event QcItemsRowChangeEventHandler QcItemsRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddQcItemsRow(QcItemsRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcItemsRow AddQcItemsRow(int QiId, int QiClass, string QiName, int SortNum) {
-                QcItemsRow rowQcItemsRow = ((QcItemsRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        QiId,
-                        QiClass,
-                        QiName,
-                        SortNum};
-                rowQcItemsRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowQcItemsRow);
-                return rowQcItemsRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -936,11 +511,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnQiClass.AllowDBNull = false;
                 this.columnQiName.AllowDBNull = false;
                 this.columnSortNum.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcItemsRow NewQcItemsRow() {
-                return ((QcItemsRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -985,10 +555,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveQcItemsRow(QcItemsRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1009,27 +575,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal CrCardAccessListDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected CrCardAccessListDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CardNoColumn {
                 get {
                     return this.columnCardNo;
@@ -1047,21 +592,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnWcCode;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardAccessListRow this[int index] {
-                get {
-                    return ((CrCardAccessListRow)(this.Rows[index]));
-                }
-            }
-
             public event CrCardAccessListRowChangeEventHandler CrCardAccessListRowChanging;
 
             public event CrCardAccessListRowChangeEventHandler CrCardAccessListRowChanged;
@@ -1069,23 +599,6 @@ namespace EvveRen.Base.DataSet {
             public event CrCardAccessListRowChangeEventHandler CrCardAccessListRowDeleting;
 
             public event CrCardAccessListRowChangeEventHandler CrCardAccessListRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddCrCardAccessListRow(CrCardAccessListRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardAccessListRow AddCrCardAccessListRow(string CardNo, int PageNo, string WcCode) {
-                CrCardAccessListRow rowCrCardAccessListRow = ((CrCardAccessListRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        CardNo,
-                        PageNo,
-                        WcCode};
-                rowCrCardAccessListRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowCrCardAccessListRow);
-                return rowCrCardAccessListRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -1117,11 +630,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnCardNo.AllowDBNull = false;
                 this.columnPageNo.AllowDBNull = false;
                 this.columnWcCode.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardAccessListRow NewCrCardAccessListRow() {
-                return ((CrCardAccessListRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1166,10 +674,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCrCardAccessListRow(CrCardAccessListRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1191,27 +695,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal CrCardDiagramDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected CrCardDiagramDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CrCaNoColumn {
                 get {
@@ -1242,21 +725,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnWordFile;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardDiagramRow this[int index] {
-                get {
-                    return ((CrCardDiagramRow)(this.Rows[index]));
-                }
-            }
-
             public event CrCardDiagramRowChangeEventHandler CrCardDiagramRowChanging;
 
             public event CrCardDiagramRowChangeEventHandler CrCardDiagramRowChanged;
@@ -1264,25 +732,6 @@ namespace EvveRen.Base.DataSet {
             public event CrCardDiagramRowChangeEventHandler CrCardDiagramRowDeleting;
 
             public event CrCardDiagramRowChangeEventHandler CrCardDiagramRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddCrCardDiagramRow(CrCardDiagramRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardDiagramRow AddCrCardDiagramRow(string CrCaNo, int PageNo, byte[] Picture, string FileType, byte[] WordFile) {
-                CrCardDiagramRow rowCrCardDiagramRow = ((CrCardDiagramRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        CrCaNo,
-                        PageNo,
-                        Picture,
-                        FileType,
-                        WordFile};
-                rowCrCardDiagramRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowCrCardDiagramRow);
-                return rowCrCardDiagramRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -1318,11 +767,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnWordFile = new global::System.Data.DataColumn("WordFile", typeof(byte[]), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnWordFile);
                 this.columnPageNo.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CrCardDiagramRow NewCrCardDiagramRow() {
-                return ((CrCardDiagramRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1367,10 +811,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCrCardDiagramRow(CrCardDiagramRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1390,27 +830,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal QcClassDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected QcClassDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn QcClIdColumn {
                 get {
                     return this.columnQcClId;
@@ -1422,21 +841,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnQcClName;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcClassRow this[int index] {
-                get {
-                    return ((QcClassRow)(this.Rows[index]));
-                }
-            }
-
             public event QcClassRowChangeEventHandler QcClassRowChanging;
 
             public event QcClassRowChangeEventHandler QcClassRowChanged;
@@ -1444,22 +848,6 @@ namespace EvveRen.Base.DataSet {
             public event QcClassRowChangeEventHandler QcClassRowDeleting;
 
             public event QcClassRowChangeEventHandler QcClassRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddQcClassRow(QcClassRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcClassRow AddQcClassRow(int QcClId, string QcClName) {
-                QcClassRow rowQcClassRow = ((QcClassRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        QcClId,
-                        QcClName};
-                rowQcClassRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowQcClassRow);
-                return rowQcClassRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -1487,11 +875,6 @@ namespace EvveRen.Base.DataSet {
                 base.Columns.Add(this.columnQcClName);
                 this.columnQcClId.AllowDBNull = false;
                 this.columnQcClName.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public QcClassRow NewQcClassRow() {
-                return ((QcClassRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1536,10 +919,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveQcClassRow(QcClassRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1564,27 +943,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal WorkCentreDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected WorkCentreDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WcCodeColumn {
                 get {
@@ -1645,21 +1003,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnCalcMode;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkCentreRow this[int index] {
-                get {
-                    return ((WorkCentreRow)(this.Rows[index]));
-                }
-            }
-
             public event WorkCentreRowChangeEventHandler WorkCentreRowChanging;
 
             public event WorkCentreRowChangeEventHandler WorkCentreRowChanged;
@@ -1667,30 +1010,6 @@ namespace EvveRen.Base.DataSet {
             public event WorkCentreRowChangeEventHandler WorkCentreRowDeleting;
 
             public event WorkCentreRowChangeEventHandler WorkCentreRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddWorkCentreRow(WorkCentreRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkCentreRow AddWorkCentreRow(string WcCode, string WcName, string Note, int DeptId, int SectId, int CalId, int TotalTime, bool IsQc, int Features, int CalcMode) {
-                WorkCentreRow rowWorkCentreRow = ((WorkCentreRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        WcCode,
-                        WcName,
-                        Note,
-                        DeptId,
-                        SectId,
-                        CalId,
-                        TotalTime,
-                        IsQc,
-                        Features,
-                        CalcMode};
-                rowWorkCentreRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowWorkCentreRow);
-                return rowWorkCentreRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -1749,11 +1068,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public WorkCentreRow NewWorkCentreRow() {
-                return ((WorkCentreRow)(this.NewRow()));
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new WorkCentreRow(builder);
             }
@@ -1795,10 +1109,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveWorkCentreRow(WorkCentreRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1821,27 +1131,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal EmployeeDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected EmployeeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EmpIdColumn {
                 get {
@@ -1878,21 +1167,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnMemo;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EmployeeRow this[int index] {
-                get {
-                    return ((EmployeeRow)(this.Rows[index]));
-                }
-            }
-
             public event EmployeeRowChangeEventHandler EmployeeRowChanging;
 
             public event EmployeeRowChangeEventHandler EmployeeRowChanged;
@@ -1900,26 +1174,6 @@ namespace EvveRen.Base.DataSet {
             public event EmployeeRowChangeEventHandler EmployeeRowDeleting;
 
             public event EmployeeRowChangeEventHandler EmployeeRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddEmployeeRow(EmployeeRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EmployeeRow AddEmployeeRow(string EmpId, string WcCode, string EmpName, string Duty, string Skill, string Memo) {
-                EmployeeRow rowEmployeeRow = ((EmployeeRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        EmpId,
-                        WcCode,
-                        EmpName,
-                        Duty,
-                        Skill,
-                        Memo};
-                rowEmployeeRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowEmployeeRow);
-                return rowEmployeeRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -1960,11 +1214,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnEmpId.AllowDBNull = false;
                 this.columnWcCode.AllowDBNull = false;
                 this.columnEmpName.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EmployeeRow NewEmployeeRow() {
-                return ((EmployeeRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2009,10 +1258,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveEmployeeRow(EmployeeRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -2032,27 +1277,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal CraftCardDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected CraftCardDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CardNoColumn {
                 get {
                     return this.columnCardNo;
@@ -2064,21 +1288,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnCardName;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CraftCardRow this[int index] {
-                get {
-                    return ((CraftCardRow)(this.Rows[index]));
-                }
-            }
-
             public event CraftCardRowChangeEventHandler CraftCardRowChanging;
 
             public event CraftCardRowChangeEventHandler CraftCardRowChanged;
@@ -2086,22 +1295,6 @@ namespace EvveRen.Base.DataSet {
             public event CraftCardRowChangeEventHandler CraftCardRowDeleting;
 
             public event CraftCardRowChangeEventHandler CraftCardRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddCraftCardRow(CraftCardRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CraftCardRow AddCraftCardRow(string CardNo, string CardName) {
-                CraftCardRow rowCraftCardRow = ((CraftCardRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        CardNo,
-                        CardName};
-                rowCraftCardRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowCraftCardRow);
-                return rowCraftCardRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -2129,11 +1322,6 @@ namespace EvveRen.Base.DataSet {
                 base.Columns.Add(this.columnCardName);
                 this.columnCardNo.AllowDBNull = false;
                 this.columnCardName.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CraftCardRow NewCraftCardRow() {
-                return ((CraftCardRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2178,10 +1366,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCraftCardRow(CraftCardRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -2203,27 +1387,6 @@ namespace EvveRen.Base.DataSet {
                 this.EndInit();
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal EquipmentDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected EquipmentDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EquiIdColumn {
                 get {
@@ -2254,21 +1417,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnMemo;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EquipmentRow this[int index] {
-                get {
-                    return ((EquipmentRow)(this.Rows[index]));
-                }
-            }
-
             public event EquipmentRowChangeEventHandler EquipmentRowChanging;
 
             public event EquipmentRowChangeEventHandler EquipmentRowChanged;
@@ -2276,25 +1424,6 @@ namespace EvveRen.Base.DataSet {
             public event EquipmentRowChangeEventHandler EquipmentRowDeleting;
 
             public event EquipmentRowChangeEventHandler EquipmentRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddEquipmentRow(EquipmentRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EquipmentRow AddEquipmentRow(int EquiId, string WcCode, string EquiName, int EquiQry, string Memo) {
-                EquipmentRow rowEquipmentRow = ((EquipmentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        EquiId,
-                        WcCode,
-                        EquiName,
-                        EquiQry,
-                        Memo};
-                rowEquipmentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowEquipmentRow);
-                return rowEquipmentRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -2332,11 +1461,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnEquiId.AllowDBNull = false;
                 this.columnWcCode.AllowDBNull = false;
                 this.columnEquiName.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public EquipmentRow NewEquipmentRow() {
-                return ((EquipmentRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2381,10 +1505,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveEquipmentRow(EquipmentRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -2405,27 +1525,6 @@ namespace EvveRen.Base.DataSet {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal DepartmentDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected DepartmentDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DeptIdColumn {
                 get {
                     return this.columnDeptId;
@@ -2443,21 +1542,6 @@ namespace EvveRen.Base.DataSet {
                     return this.columnPaDeptId;
                 }
             }
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DepartmentRow this[int index] {
-                get {
-                    return ((DepartmentRow)(this.Rows[index]));
-                }
-            }
-
             public event DepartmentRowChangeEventHandler DepartmentRowChanging;
 
             public event DepartmentRowChangeEventHandler DepartmentRowChanged;
@@ -2465,23 +1549,6 @@ namespace EvveRen.Base.DataSet {
             public event DepartmentRowChangeEventHandler DepartmentRowDeleting;
 
             public event DepartmentRowChangeEventHandler DepartmentRowDeleted;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddDepartmentRow(DepartmentRow row) {
-                this.Rows.Add(row);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DepartmentRow AddDepartmentRow(int DeptId, string DeptName, int PaDeptId) {
-                DepartmentRow rowDepartmentRow = ((DepartmentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        DeptId,
-                        DeptName,
-                        PaDeptId};
-                rowDepartmentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowDepartmentRow);
-                return rowDepartmentRow;
-            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
@@ -2513,11 +1580,6 @@ namespace EvveRen.Base.DataSet {
                 this.columnDeptId.AllowDBNull = false;
                 this.columnDeptName.AllowDBNull = false;
                 this.columnPaDeptId.AllowDBNull = false;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DepartmentRow NewDepartmentRow() {
-                return ((DepartmentRow)(this.NewRow()));
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2562,10 +1624,6 @@ namespace EvveRen.Base.DataSet {
                 }
             }
 
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveDepartmentRow(DepartmentRow row) {
-                this.Rows.Remove(row);
-            }
         }
 
         /// <summary>
