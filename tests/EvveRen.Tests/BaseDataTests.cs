@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,14 +16,6 @@ namespace EvveRen.Tests
     public class BaseDataTests
     {
         private static SqlParameter P(string name, object value) { return new SqlParameter(name, value ?? DBNull.Value); }
-
-        private static void Shot(Form f, string name)
-        {
-            f.Refresh();
-            Application.DoEvents();
-            if (Environment.GetEnvironmentVariable("J12_SHOTS") != null)
-                Process.Start("import", "-window root /tmp/x_j12/" + name + ".png").WaitForExit();
-        }
 
         private static TreeNode Node(TreeView t, string text)
         {
@@ -109,7 +100,7 @@ namespace EvveRen.Tests
                 Select(f, "工厂日历列表");
                 Select(f, "J12日历");
                 Assert.Equal("J12日历", Ui.Get<TextEdit>(f, "txt_CalName").Text);
-                Shot(f, "calendar");
+                Ui.Shot(f, "calendar");
                 Ui.Tool(f, 1);
                 Ui.Get<TextEdit>(f, "txt_CalName").Text = "改名";
                 Ui.Tool(f, 5);
@@ -152,7 +143,7 @@ namespace EvveRen.Tests
                 Cell(v, "Features", "加工");
                 Cell(v, "CalcMode", "按工时");
                 Cell(v, "Note", "备注");
-                Shot(f, "workcentre");
+                Ui.Shot(f, "workcentre");
                 Assert.True(v.UpdateCurrentRow());
                 Assert.Empty(Ui.Messages);
                 DataTable dt = App.Query("SELECT * FROM dbo.WorkCentre WHERE WcCode = 'J12WC'");
@@ -174,7 +165,7 @@ namespace EvveRen.Tests
                 Assert.Equal("J12中心", App.Scalar("SELECT RTRIM(WcName) FROM dbo.WorkCentre WHERE WcCode = 'J12WC2'"));
                 Assert.Equal(1, App.Scalar("SELECT COUNT(*) FROM dbo.OrganPopedom WHERE OrganClass = 2 AND OrganCode = 'J12WC2'"));
                 Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.OrganPopedom WHERE OrganCode = 'J12WC'"));
-                Shot(f, "workcentre2");
+                Ui.Shot(f, "workcentre2");
 
                 v.FocusedRowHandle = Row(v, "WcCode", "J12WC2");
                 Ui.Answer(DialogResult.Yes);
@@ -210,7 +201,7 @@ namespace EvveRen.Tests
                 Select(f, "J12二车间").SelectedNode.BeginEdit();
                 Type(t, null);
                 Assert.NotNull(Node(t, "J12二车间"));
-                Shot(f, "department");
+                Ui.Shot(f, "department");
 
                 Click(f, "全部折叠ToolStripMenuItem");
                 Assert.False(Node(t, "部门").IsExpanded);
@@ -261,7 +252,7 @@ namespace EvveRen.Tests
                 GridView v = Formats(f);
                 NewFormat(v, "Thick", "厚度", "数字");
                 NewFormat(v, "Batch", "批次", "字符");
-                Shot(f, "matcategory");
+                Ui.Shot(f, "matcategory");
                 Ui.Answer();
                 Ui.Tool(f, 4);
                 Assert.Empty(Ui.Messages);
@@ -332,7 +323,7 @@ namespace EvveRen.Tests
                 Select(f, "2026年03月");
                 Select(f, "报备人-J12张三");
                 Assert.Equal("赶货", Ui.Get<MemoEdit>(f, "txt_Reason").Text);
-                Shot(f, "overtime");
+                Ui.Shot(f, "overtime");
                 Ui.Tool(f, 1);
                 Ui.Get<MemoEdit>(f, "txt_Reason").Text = "补货";
                 Ui.Tool(f, 4);

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -27,15 +26,6 @@ namespace EvveRen.Tests
             f.Show();
             Application.DoEvents();
             return f;
-        }
-
-        private static void Shot(Form f, string name)
-        {
-            f.Bounds = new System.Drawing.Rectangle(0, 0, 1000, 640);
-            f.Refresh();
-            Application.DoEvents();
-            if (Environment.GetEnvironmentVariable("J13_SHOTS") != null)
-                Process.Start("import", "-window root /tmp/x_j13/" + name + ".png").WaitForExit();
         }
 
         // The node with this text anywhere in the tree (null when absent).
@@ -90,7 +80,7 @@ namespace EvveRen.Tests
             t.SelectedNode.BeginEdit();
             Type(t, "精磨");
             Assert.Equal(new[] { "精磨" }, Names(namesSql, P("@w", wc)));
-            Shot(f, type.Name);
+            Ui.Shot(f, type.Name);
 
             Click(f, "全部折叠ToolStripMenuItem");
             Assert.False(Node(t, wcName).IsExpanded);
@@ -169,7 +159,7 @@ namespace EvveRen.Tests
             DataTable dt = App.Query("SELECT c.CaCaName, p.CaCaName FROM dbo.CapacityCategory c LEFT JOIN dbo.CapacityCategory p ON p.CaCaId = c.PaCaId WHERE c.WcCode = 'J13CC' ORDER BY c.CaCaId");
             Assert.Equal(new[] { "大类|", "细类|大类" }, dt.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
             Assert.Equal("J13类别中心\\大类\\细类", Node(t, "细类").FullPath.Substring(Node(t, "细类").FullPath.IndexOf("J13")));
-            Shot(f, "frmCapacityCategory");
+            Ui.Shot(f, "frmCapacityCategory");
 
             Click(f, "全部折叠ToolStripMenuItem");
             Click(f, "刷新树ToolStripMenuItem");
@@ -276,7 +266,7 @@ namespace EvveRen.Tests
             AddSheetRow(f, v, "J13CS", "切割", 1.5m, 2m);
             AddSheetRow(f, v, "J13CS", "研磨", 3m, 4m);
             Click(f, "simpleButton4");
-            Shot(f, "FrmCapacitySheet");
+            Ui.Shot(f, "FrmCapacitySheet");
             Ui.Tool(f, 4);
             Assert.Equal("研磨,3.0,4.0,1;切割,1.5,2.0,2", Sheet("J13CS"));
 
@@ -429,7 +419,7 @@ namespace EvveRen.Tests
             Assert.Equal(new[] { "J13K1" }, Ticked(centres));
             pages.FocusedRowHandle = 1;
             Assert.Equal(new[] { "J13K2" }, Ticked(centres));
-            Shot(f, "FrmCraftCard");
+            Ui.Shot(f, "FrmCraftCard");
             Ui.Answer(FileDialog(dir + "/p2.xls", 1));
             Click(f, "Tool_Down");
             Assert.Equal(new[] { "保存成功！" }, Ui.Messages);

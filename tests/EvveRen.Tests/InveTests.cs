@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -129,15 +128,6 @@ namespace EvveRen.Tests
             }
         }
 
-        private static void Shot(Form form, string name)
-        {
-            form.Bounds = new System.Drawing.Rectangle(0, 0, 1000, 640);
-            form.Refresh();
-            Application.DoEvents();
-            if (Environment.GetEnvironmentVariable("J11_SHOTS") != null)
-                Process.Start("import", "-window root /tmp/j11_" + name + ".png").WaitForExit();
-        }
-
         private static void Header(FrmProductIO f, object wiCId, object whId)
         {
             Ui.Get<LookUpEdit>(f, "lokWiCId").EditValue = wiCId;
@@ -154,7 +144,7 @@ namespace EvveRen.Tests
                 group.DropDownItems[stockIn ? 0 : 1].PerformClick();
                 Application.DoEvents();
                 FrmProductIO f = (FrmProductIO)main.ActiveMdiChild;
-                Shot(main, stockIn ? "main_in" : "main_out");
+                Ui.Shot(main, stockIn ? "main_in" : "main_out");
                 Assert.Equal(stockIn ? "成品入库" : "成品出库", f.Text);
                 Assert.Equal(stockIn, Ui.Get<DevExpress.XtraTab.XtraTabPage>(f, "xtraTabPage1").PageVisible);
                 Assert.Equal(!stockIn, Ui.Get<DevExpress.XtraTab.XtraTabPage>(f, "xtraTabPage2").PageVisible);
@@ -190,10 +180,10 @@ namespace EvveRen.Tests
             Assert.Equal(1, v.RowCount);
             Assert.Equal(100m, Convert.ToDecimal(v.GetRowCellValue(0, "QQty")));
             Assert.Equal(60m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
-            Shot(f, "in_add");
+            Ui.Shot(f, "in_add");
             Ui.Answer();
             Ui.Tool(f, 4);
-            Shot(f, "in_saved");
+            Ui.Shot(f, "in_saved");
             string no = Ui.Get<TextEdit>(f, "txt_PioNo").Text.Trim();
             Assert.Matches("^PI-" + DateTime.Today.ToString("yyyyMMdd") + "-\\d{3}$", no);
             Assert.Empty(Ui.Messages);
@@ -226,10 +216,10 @@ namespace EvveRen.Tests
             GridView v = Lines(f);
             Assert.Equal(1, v.RowCount);
             Assert.Equal("IJ11W2", Convert.ToString(v.GetRowCellValue(0, "PioNo")).Trim());
-            Shot(f, "out_add");
+            Ui.Shot(f, "out_add");
             Ui.Answer();
             Ui.Tool(f, 4);
-            Shot(f, "out_saved");
+            Ui.Shot(f, "out_saved");
             Assert.Empty(Ui.Messages);
             string no = Ui.Get<TextEdit>(f, "txt_PioNo").Text.Trim();
             Assert.Matches("^PO-" + DateTime.Today.ToString("yyyyMMdd") + "-\\d{3}$", no);

@@ -103,5 +103,16 @@ namespace EvveRen.Tests
             Get<ToolStrip>(form, "TLSP_OptManage").Items[index].PerformClick();
             Application.DoEvents();
         }
+
+        /// <summary>With EVVEREN_SHOTS set to a folder, saves a screenshot of the display there (to look at a form).</summary>
+        public static void Shot(Form form, string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("EVVEREN_SHOTS");
+            if (dir == null) return;
+            form.Bounds = new System.Drawing.Rectangle(0, 0, 1000, 640);
+            form.Refresh();
+            Application.DoEvents();
+            System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(dir, name + ".png")).WaitForExit();
+        }
     }
 }
