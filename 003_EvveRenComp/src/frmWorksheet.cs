@@ -455,7 +455,7 @@ namespace EvveRen.Comp
                 // list is checked as well.
                 for (i = 0; i < Dt.Rows.Count; i++)
                 {
-                    if (!txt_WsNo.Properties.ReadOnly && Dt.Rows[i] != Dr && Dt.Rows[i].RowState != DataRowState.Deleted && Dt.Rows[i]["WsNo"].ToString().Trim() == txt_WsNo.Text.Trim() && txt_WsNo.Text.Trim() != NewWsNo && txt_WsNo.Text.Trim() != "")
+                    if (!txt_WsNo.Properties.ReadOnly && Dt.Rows[i].RowState != DataRowState.Deleted && Dt.Rows[i]["WsNo"].ToString().Trim() == txt_WsNo.Text.Trim() && txt_WsNo.Text.Trim() != NewWsNo && txt_WsNo.Text.Trim() != "")
                     {
                         this.txt_WsNo.ErrorText = "系统内已存在该加工单号,请确认单号是否正确!";
                         e.Cancel = true;
@@ -487,7 +487,7 @@ namespace EvveRen.Comp
                     }
                     for (i = 0; i < Dt.Rows.Count; i++)
                     {
-                        if (!txt_WsNo.Properties.ReadOnly && Dt.Rows[i] != Dr && Dt.Rows[i].RowState != DataRowState.Deleted && Dt.Rows[i]["WsNo"].ToString().Trim() == txt_WsNo.Text.Trim())
+                        if (!txt_WsNo.Properties.ReadOnly && Dt.Rows[i].RowState != DataRowState.Deleted && Dt.Rows[i]["WsNo"].ToString().Trim() == txt_WsNo.Text.Trim())
                         {
                             this.txt_WsNo.ErrorText = "系统内已存在该加工单号,请确认单号是否正确!";
                             e.Cancel = true;

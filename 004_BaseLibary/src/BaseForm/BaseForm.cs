@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BaseLibary.BaseForm
@@ -23,6 +24,23 @@ namespace BaseLibary.BaseForm
                 return;
             }
             base.SetVisibleCore(value);
+        }
+
+        // Closing a form validates only the control that has the focus, as on .NET (Mono would validate every control,
+        // so a dialog whose OK has already written its row back re-checks that row and cannot close).
+        public override bool ValidateChildren()
+        {
+            Control active = ActiveControl;
+            while (active is ContainerControl && ((ContainerControl)active).ActiveControl != null)
+                active = ((ContainerControl)active).ActiveControl;
+            MethodInfo onValidating = typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (Control c = active; c != null && c != this; c = c.Parent)
+            {
+                CancelEventArgs e = new CancelEventArgs();
+                onValidating.Invoke(c, new object[] { e });
+                if (e.Cancel) return false;
+            }
+            return true;
         }
     }
 
