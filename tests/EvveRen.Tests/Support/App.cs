@@ -60,14 +60,15 @@ namespace EvveRen.Tests
             }
         }
 
-        private static string FindUp(string name)
+        /// <summary>A folder of the checkout these tests were built from.</summary>
+        public static string FindUp(string name)
         {
             for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
             {
                 string p = Path.Combine(d.FullName, name);
                 if (Directory.Exists(p) && d.GetFiles("EvveRen.slnx").Length > 0) return p;
             }
-            return Path.Combine(Environment.GetEnvironmentVariable("EVVEREN_ROOT") ?? "/work/main", name);
+            throw new DirectoryNotFoundException(name + " not found above " + AppDomain.CurrentDomain.BaseDirectory);
         }
 
         public void Dispose()
