@@ -131,8 +131,8 @@ namespace EvveRen.Comp
                         // The grid columns are CryNo, Level, IsIn, Qty and Memo, and in the
                         // ProductQc_d query they sit two positions later, after CryID and QcNo.
                         // Index 3 is Qty, which is reformatted to drop trailing zeros: 12.5000
-                        // shows as "12.5", and 0 shows as an empty string.
-                        dr[j] = decimal.Parse(dtd.Rows[i][j + 2].ToString()).ToString("#########.####");
+                        // shows as "12.5", and 0 stays "0".
+                        dr[j] = decimal.Parse(dtd.Rows[i][j + 2].ToString()).ToString("#########0.####");
                     }
                     else
                     {

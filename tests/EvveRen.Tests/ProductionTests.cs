@@ -713,6 +713,58 @@ namespace EvveRen.Tests
             f.Close();
         }
 
+        // As a user types: a wrong plate (left as it is, it blocks the save), then the right one; a crystal of quantity 0.
+        [Fact]
+        public void Qc_typo_corrected_zero_crystal_and_the_transfer_id()
+        {
+            QcItems();
+            string plate = Plan("W15Q8", 8);
+            int mg = AtQc(plate);
+            var f = Ui.Open<frmProductQc_m>();
+            var g = G<VGridControl>(f, "vGridControl1");
+            var txt = G<TextEdit>(f, "txt_PlateNo");
+            Ui.Answer();
+            Ui.Tool(f, 0);
+            f.ActiveControl = txt;
+            txt.Text = "W15NONE-B2";
+            f.ActiveControl = G<Control>(f, "txt_Memo");
+            G<LookUpEdit>(f, "lue_WcCode").EditValue = "J15WA";
+            Ui.Call(f, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Cell(g, 0, "Level", 0); Cell(g, 0, "Qty", 1m);
+            Ui.Tool(f, 4); // refused: the plate is still wrong
+            Assert.Equal("系统不存在该盘号！", txt.ErrorText);
+            Assert.True(f.CurrFormEditMode == BaseLibary.BaseDefine.BaseEnum.FormEditMode.Create);
+            txt.Text = plate;
+            Assert.Equal("", txt.ErrorText);
+            f.ActiveControl = G<Control>(f, "txt_Memo");
+            Assert.Equal(plate + " " + mg, txt.Text + " " + G<Control>(f, "txt_QcNo").Tag);
+            foreach (decimal qty in new[] { 1m, 0m })
+            {
+                Ui.Call(f, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+                Cell(g, g.RecordCount - 1, "Level", (int)(1 - qty)); Cell(g, g.RecordCount - 1, "Qty", qty);
+            }
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Assert.Empty(Ui.Messages);
+            string no = Text(f, "txt_QcNo");
+            Assert.Equal("0 0 1  OK 2|1 1 0  OK 2", Crystals(no));
+            Assert.Equal(mg, N("SELECT MgId FROM dbo.ProductQc_m WHERE QcNo = @q", P("@q", no)));
+            f.Close();
+
+            // Found again, edited with its plate and centre fixed (linked to the transfer), and audited.
+            f = Ui.Open<frmProductQc_m>();
+            Find(f, no);
+            Assert.Equal(no + " 1 0", Text(f, "txt_QcNo") + " " + string.Join(" ", Enumerable.Range(0, 2).Select(i => G<VGridControl>(f, "vGridControl1").GetCellValue(G<VGridControl>(f, "vGridControl1").Rows.GetRowByFieldName("Qty"), i))));
+            Ui.Tool(f, 1);
+            Assert.True(G<TextEdit>(f, "txt_PlateNo").Properties.ReadOnly && G<LookUpEdit>(f, "lue_WcCode").Properties.ReadOnly);
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Ui.Answer();
+            Ui.Tool(f, 10);
+            Assert.Equal(new[] { "审核成功" }, Ui.Messages);
+            f.Close();
+        }
+
         [Fact]
         public void Users_without_the_edit_transfer_or_audit_right_only_browse()
         {

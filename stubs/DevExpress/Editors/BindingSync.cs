@@ -1,5 +1,6 @@
-// Stand-in for DevExpress: keeps Binding("EditValue"/"Text", ...) of an editor in step with its data source both ways,
-// as the original editors do on .NET (Mono's Binding pulls only on Validating and does not follow row edits).
+// Stand-in for DevExpress: keeps Binding("EditValue"/"Text"/"Tag", ...) of an editor in step with its data source both ways,
+// as the original editors do on .NET (Mono's Binding pulls only on Validating and does not follow row edits; on .NET
+// EndCurrentEdit pulls a bound Tag, which has no change event, so here a Tag set reaches the row at once).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +14,14 @@ namespace DevExpress.XtraEditors
         readonly Dictionary<Binding, BindingManagerBase> hooked = new Dictionary<Binding, BindingManagerBase>();
         bool pushing, bindingsHooked;
 
-        static bool IsSynced(Binding b) { return b.PropertyName == "EditValue" || b.PropertyName == "Text"; }
+        static bool IsSynced(Binding b) { return b.PropertyName == "EditValue" || b.PropertyName == "Text" || b.PropertyName == "Tag"; }
+
+        [Bindable(true)]
+        public new object Tag
+        {
+            get { return base.Tag; }
+            set { base.Tag = value; if (DataBindings.Count > 0) WriteToSource(true); }
+        }
 
         void HookBindings()
         {
@@ -72,7 +80,7 @@ namespace DevExpress.XtraEditors
             return TypeDescriptor.GetProperties(current).Find(b.BindingMemberInfo.BindingField, true);
         }
 
-        object ControlValue(Binding b) { return b.PropertyName == "Text" ? Text : EditValue; }
+        object ControlValue(Binding b) { return b.PropertyName == "Text" ? Text : b.PropertyName == "Tag" ? Tag : EditValue; }
 
         void PushFromSource()
         {
@@ -90,14 +98,15 @@ namespace DevExpress.XtraEditors
                 try
                 {
                     if (kv.Key.PropertyName == "Text") Text = v == null || v is DBNull ? "" : Convert.ToString(v, CultureInfo.CurrentCulture);
+                    else if (kv.Key.PropertyName == "Tag") Tag = v;
                     else EditValue = v;
                 }
                 finally { pushing = false; }
             }
         }
 
-        // Writes the editor's value into the bound field; false when it cannot be converted to the field's type.
-        protected bool WriteToSource()
+        // Writes the editor's value (or its Tag) into the bound field; false when it cannot be converted to the field's type.
+        protected bool WriteToSource(bool tag = false)
         {
             if (pushing) return true;
             if (!bindingsHooked) { if (DataBindings.Count == 0) return true; HookBindings(); }
@@ -106,7 +115,7 @@ namespace DevExpress.XtraEditors
             {
                 object cur;
                 var pd = SourceProperty(kv.Key, kv.Value, out cur);
-                if (pd == null || pd.IsReadOnly) continue;
+                if (pd == null || pd.IsReadOnly || (kv.Key.PropertyName == "Tag") != tag) continue;
                 var val = ControlValue(kv.Key);
                 try
                 {
