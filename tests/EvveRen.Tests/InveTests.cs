@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -82,50 +83,16 @@ namespace EvveRen.Tests
             Application.DoEvents();
         }
 
-        // Answers a list (BrowseBaseForm): picks the row whose field holds value.
-        private static Action<Form> Pick(string field, object value)
+        // Answers a list (BrowseBaseForm): picks the rows whose field holds one of the values (the first focused).
+        private static Action<Form> Pick(string field, params object[] values)
         {
             return f =>
             {
                 GridView v = ((BrowseBaseForm)f).GDVW_Browse;
-                v.FocusedRowHandle = Handle(v, field, value);
+                v.FocusedRowHandle = Handle(v, field, values[0]);
+                foreach (object value in values) v.SelectRow(Handle(v, field, value));
                 ((BrowseBaseForm)f).TLSP_OptManage.Items[0].PerformClick();
             };
-        }
-
-        // Answers a line editor: presses its picker button (the next step answers the list), sets the quantity ("" clears
-        // it), OK; if a check keeps the editor open, records its editors' error texts in Ui.Messages and cancels it.
-        private static Action<Form> Line(string picker, string qtyBox, object qty)
-        {
-            return f => f.BeginInvoke(new MethodInvoker(delegate
-            {
-                if (picker != null)
-                {
-                    ButtonEdit b = Ui.Get<ButtonEdit>(f, picker);
-                    b.PerformClick(b.Properties.Buttons[0]);
-                }
-                if (qty != null) Ui.Get<BaseEdit>(f, qtyBox).EditValue = "".Equals(qty) ? null : qty;
-                try
-                {
-                    Ui.Get<SimpleButton>(f, "btn_Ok").PerformClick();
-                }
-                catch (Exception ex)
-                {
-                    Ui.Messages.Add("crash: " + ex.GetType().Name);
-                }
-                if (!f.Visible) return;
-                Errors(f);
-                f.DialogResult = DialogResult.Cancel;
-            }));
-        }
-
-        private static void Errors(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                if (x is BaseEdit && ((BaseEdit)x).ErrorText != "") Ui.Messages.Add(((BaseEdit)x).ErrorText);
-                Errors(x);
-            }
         }
 
         private static void Header(FrmProductIO f, object wiCId, object whId)
@@ -165,21 +132,20 @@ namespace EvveRen.Tests
         [Fact]
         public void Creates_a_stock_in_voucher_from_an_unreceived_QC_line()
         {
-            string qc = Qc("J11W1", 100);
+            string qc = Qc("J11W1", 100), other = Qc("J11W1B", 3);
+            StockIn("J11W1", 40);
             FrmProductIO f = Open(true);
             Ui.Tool(f, 0);
             Header(f, 1, 1);
             GridView v = Lines(f);
-            Ui.Answer(Line("btn_QcNo", "spin_Qry", null), Pick("QcNo", qc));
+            Ui.Answer(Pick("QcNo", qc, other));
             Menu(f, "toolStripMenuItem4");
-            Assert.Equal(100m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
+            Assert.Equal(2, v.RowCount);
+            v.FocusedRowHandle = Handle(v, "QcNo", other);
             Menu(f, "toolStripMenuItem2");
-            Assert.Equal(0, v.RowCount);
-            Ui.Answer(Line("btn_QcNo", "spin_Qry", 60m), Pick("QcNo", qc));
-            Menu(f, "toolStripMenuItem4");
             Assert.Equal(1, v.RowCount);
-            Assert.Equal(100m, Convert.ToDecimal(v.GetRowCellValue(0, "QQty")));
-            Assert.Equal(60m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
+            // Inspected 100, 40 already received: 60 unreceived, and the line takes 60.
+            Assert.Equal("100 60 60", string.Join(" ", new[] { "QQty", "RemQty", "Qty" }.Select(c => Convert.ToDecimal(v.GetRowCellValue(0, c)).ToString("0"))));
             Ui.Shot(f, "in_add");
             Ui.Answer();
             Ui.Tool(f, 4);
@@ -194,7 +160,7 @@ namespace EvveRen.Tests
             Assert.Equal(qc, d["QcNo"]);
             Assert.Equal(60m, d["Qty"]);
             Assert.Equal(60m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PIId = @i", P("@i", d["PIId"])));
-            Assert.Equal(40m, App.Scalar("SELECT RemQty FROM dbo.ProductQc_d WHERE QcNo = @c", P("@c", qc)));
+            Assert.Equal(0m, App.Scalar("SELECT RemQty FROM dbo.ProductQc_d WHERE QcNo = @c", P("@c", qc)));
             Assert.Equal(1, v.RowCount);
             Assert.Equal(60m, Convert.ToDecimal(v.GetRowCellValue(0, "Qty")));
             Assert.Equal(FrmProductIO.FormType.NormalInFormType, f.CurrFormType);
@@ -211,10 +177,10 @@ namespace EvveRen.Tests
             FrmProductIO f = Open(false);
             Ui.Tool(f, 0);
             Header(f, 2, 1);
-            Ui.Answer(Line("btn_PioNo", "spin_Qty", 30m), Pick("PsId", ps));
+            Ui.Answer(Pick("PsId", ps));
             Menu(f, "toolStripMenuItem1");
             GridView v = Lines(f);
-            Assert.Equal(1, v.RowCount);
+            Assert.Equal("1 30 30", v.RowCount + " " + Convert.ToDecimal(v.GetRowCellValue(0, "RQty")).ToString("0") + " " + Convert.ToDecimal(v.GetRowCellValue(0, "Qty")).ToString("0"));
             Assert.Equal("IJ11W2", Convert.ToString(v.GetRowCellValue(0, "PioNo")).Trim());
             Ui.Shot(f, "out_add");
             Ui.Answer();
@@ -275,7 +241,7 @@ namespace EvveRen.Tests
             Assert.True(Type(v, Handle(v, "QcNo", "QCJ11W4"), "Qty", 45m));
             v.FocusedRowHandle = Handle(v, "QcNo", "QCJ11W5");
             Menu(f, "toolStripMenuItem2");
-            Ui.Answer(Line("btn_QcNo", "spin_Qry", 6m), Pick("QcNo", "QCJ11W5"));
+            Ui.Answer(Pick("QcNo", "QCJ11W5"));
             Menu(f, "toolStripMenuItem4");
             Ui.Answer();
             Ui.Tool(f, 4);
@@ -313,8 +279,9 @@ namespace EvveRen.Tests
             Assert.Equal("IJ11W6", Convert.ToString(v.GetRowCellValue(0, "PioNo")).Trim());
             Ui.Tool(f, 1);
             Assert.True(Type(v, 0, "Qty", 5m));
-            Ui.Answer(Line("btn_PioNo", "spin_Qty", 2m), Pick("PsId", ps7));
+            Ui.Answer(Pick("PsId", ps7));
             Menu(f, "toolStripMenuItem1");
+            Assert.True(Type(v, Handle(v, "PsId", ps7), "Qty", 2m));
             Ui.Answer();
             Ui.Tool(f, 4);
             Assert.Empty(Ui.Messages);
@@ -413,14 +380,14 @@ namespace EvveRen.Tests
             Assert.Equal("仓库不允许为空！", Ui.Get<LookUpEdit>(f, "lokWhId").ErrorText);
             Assert.Equal("出入库类别不允许为空！", Ui.Get<LookUpEdit>(f, "lokWiCId").ErrorText);
             Header(f, 1, 1);
-            Ui.Answer(Line("btn_QcNo", "spin_Qry", 8m), Pick("QcNo", qc));
+            Ui.Answer(Pick("QcNo", qc));
             Menu(f, "toolStripMenuItem4");
             GridView v = Lines(f);
-            foreach (object q in new object[] { DBNull.Value, 0m, 9m })
+            foreach (object q in new object[] { DBNull.Value, 0m, 11m })
             {
                 Type(v, 0, "Qty", q);
                 Ui.Tool(f, 4);
-                Assert.Equal(q is decimal && (decimal)q == 9m ? "入库数量不允许大于未入库数量！" : "当前行的‘入库数量’不允许为空或小于等于‘0’！",
+                Assert.Equal(q is decimal && (decimal)q == 11m ? "入库数量不允许大于未入库数量！" : "当前行的‘入库数量’不允许为空或小于等于‘0’！",
                     v.GetDataRow(0).RowError);
                 v.GetDataRow(0).RowError = "";
             }
@@ -435,7 +402,7 @@ namespace EvveRen.Tests
             Ui.Tool(f, 4);
             Assert.Equal(new[] { "至少需要一条出库明细！" }, Ui.Messages);
             Header(f, 2, 1);
-            Ui.Answer(Line("btn_PioNo", "spin_Qty", 10m), Pick("PsId", PsId("J11W12")));
+            Ui.Answer(Pick("PsId", PsId("J11W12")));
             Menu(f, "toolStripMenuItem1");
             v = Lines(f);
             Type(v, 0, "Qty", 11m);
@@ -469,39 +436,6 @@ namespace EvveRen.Tests
             {
                 App.SignIn(1);
             }
-        }
-
-        [Fact]
-        public void Line_editors_check_their_input()
-        {
-            string qc = Qc("J11W13", 10);
-            StockIn("J11W13", 4);
-            FrmProductIO f = Open(true);
-            Ui.Tool(f, 0);
-            foreach (object[] c in new[] { new object[] { null, 5m, "品检单号不允许为空！" }, new object[] { qc, "", "入库数量不允许为空！" },
-                new object[] { qc, -2m, "入库数量不允许等于或小于0！" }, new object[] { qc, 7m, "入库数量不允许大于品检数量！" } })
-            {
-                Ui.Answer(Line(c[0] == null ? null : "btn_QcNo", "spin_Qry", c[1]), Pick("QcNo", c[0]));
-                Menu(f, "toolStripMenuItem4");
-                Assert.Contains((string)c[2], Ui.Messages);
-                Assert.DoesNotContain(Ui.Messages, x => x.StartsWith("crash"));
-                Assert.Equal(0, Lines(f).RowCount);
-            }
-            f.Close();
-            object ps = PsId("J11W13");
-            f = Open(false);
-            Ui.Tool(f, 0);
-            Header(f, 2, 1);
-            foreach (object[] c in new[] { new object[] { null, 1m, "成品明细ID不允许为空！" }, new object[] { ps, "", "出库数量不允许为空！" },
-                new object[] { ps, -1m, "出库数量不允许等于或小于0！" }, new object[] { ps, 5m, "出库数量不允许大于库存数量！ 现库存量：4.0000" } })
-            {
-                Ui.Answer(Line(c[0] == null ? null : "btn_PioNo", "spin_Qty", c[1]), Pick("PsId", c[0]));
-                Menu(f, "toolStripMenuItem1");
-                Assert.Contains((string)c[2], Ui.Messages);
-                Assert.DoesNotContain(Ui.Messages, x => x.StartsWith("crash"));
-                Assert.Equal(0, Lines(f).RowCount);
-            }
-            f.Close();
         }
     }
 }

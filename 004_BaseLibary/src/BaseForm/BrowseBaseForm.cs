@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
@@ -8,7 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace BaseLibary.BaseForm
 {
-    // Lists the rows of a query and returns the one picked (double-click, Enter or 确定).
+    // Lists the rows of a query (with its parameters) and returns the one picked (double-click, Enter or 确定).
     public class BrowseBaseForm : BaseForm
     {
         public ToolStrip TLSP_OptManage;
@@ -18,12 +19,14 @@ namespace BaseLibary.BaseForm
         public GridView GDVW_Browse;
         private GridControl grid;
         private string connString, sql;
+        private SqlParameter[] parameters;
         private DataRow returnRow;
 
-        public BrowseBaseForm(string connString, string sql, string[] fieldNames, string[] captions, string[] formats, int[] widths)
+        public BrowseBaseForm(string connString, string sql, string[] fieldNames, string[] captions, string[] formats, int[] widths, params SqlParameter[] parameters)
         {
             this.connString = connString;
             this.sql = sql;
+            this.parameters = parameters;
             TLSP_OptManage = new ToolStrip();
             TLSP_OptManage.Items.Add("确定", null, delegate { Pick(); });
             TLSP_OptManage.Items.Add("取消", null, delegate { DialogResult = DialogResult.Cancel; });
@@ -75,7 +78,12 @@ namespace BaseLibary.BaseForm
 
         private void Query()
         {
-            DataTable dt = FormDalTool.FillDataTable(sql, connString);
+            DataTable dt = new DataTable();
+            using (SqlDataAdapter da = new SqlDataAdapter(sql, DAL.FormDalTool.Conn(connString)))
+            {
+                foreach (SqlParameter p in parameters) da.SelectCommand.Parameters.Add(((System.ICloneable)p).Clone());
+                da.Fill(dt);
+            }
             grid.DataSource = dt;
             toolspST_ExecRecordSTMsg.Text = "共 " + dt.Rows.Count + " 条记录";
         }
