@@ -201,6 +201,8 @@ namespace EvveRen.Base
             CurrencyCrCardAccessList.CancelCurrentEdit();
             CurrencyCrCardDiagram.CancelCurrentEdit();
             CurrencyWorkCentre.CancelCurrentEdit();
+            // The rollback unticks every work centre; the focused page's stored ticks are shown again.
+            gridView1_FocusedRowChanged(gridView1, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(gridView1.FocusedRowHandle, gridView1.FocusedRowHandle));
             txt_gykmc.ErrorText = "";
             SetControlReadOnly(true);
             // A card that was being added has no node in the tree, so the selection is cleared.

@@ -428,6 +428,17 @@ namespace EvveRen.Tests
             t.SelectedNode = t.Nodes[0];
             t.SelectedNode = Node(t, "J13旧卡");
 
+            // 编辑, 取消, then 编辑 + 确定 with no change: the page's ticks come back and the access rows stay.
+            pages.FocusedRowHandle = 1;
+            Ui.Tool(f, 1);
+            Ui.Tool(f, 5);
+            Assert.Equal(new[] { "J13K2" }, Ticked(centres));
+            Ui.Tool(f, 1);
+            Ui.Tool(f, 4);
+            Assert.Equal("1 J13K1,2 J13K2", Access(card));
+            t.SelectedNode = t.Nodes[0];
+            t.SelectedNode = Node(t, "J13旧卡");
+
             Ui.Tool(f, 1);
             pages.FocusedRowHandle = 0;
             Click(f, "toolStripMenuItem2");
