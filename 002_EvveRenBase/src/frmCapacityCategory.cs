@@ -94,7 +94,7 @@ namespace EvveRen.Base
                     if (FormDalTool.ExecstrSqls(strSqls, EvveRen.ManuManage.PMModules.DbConnectionString, ref strMsg))
                     {
                         EvveRen.Common.CommonOper.BindCapacityCategory(ref this.Trvw_Navigation, (EvveRen.Common.CreateTreeNode)Trvw_Navigation.SelectedNode.Parent, false);
-                        this.Trvw_Navigation.LabelEdit = false;
+                        this.Trvw_Navigation.LabelEdit = isAdds = false;
                     }
 
                 }

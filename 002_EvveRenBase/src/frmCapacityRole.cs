@@ -125,7 +125,7 @@ namespace EvveRen.Base
                     // Rebinding the parent's children reloads the saved rows, so a newly inserted
                     // role gets its CrId as Node_Value.
                     CommonOper.BindCapacityRole(ref this.Trvw_Navigation, (CreateTreeNode)Trvw_Navigation.SelectedNode.Parent);
-                    Trvw_Navigation.LabelEdit = false;
+                    Trvw_Navigation.LabelEdit = isAdds = false;
                 }
                 catch (System.Data.SqlClient.SqlException ex)
                 {

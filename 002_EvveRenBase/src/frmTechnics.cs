@@ -130,7 +130,7 @@ namespace EvveRen.Base
 						// new TeId for an inserted node.
 						CommonOper.BindTechnics(ref Trvw_Navigation, (CreateTreeNode)Trvw_Navigation.SelectedNode.Parent);
 						// Label editing stays off after a save until another node is selected.
-						Trvw_Navigation.LabelEdit = false;
+						Trvw_Navigation.LabelEdit = isAdds = false;
 					}
 					catch (SqlException ex)
 					{

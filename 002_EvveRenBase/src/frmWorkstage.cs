@@ -102,7 +102,7 @@ namespace EvveRen.Base
                         SqlHelper.ExecuteSqlTran(PMModules.DbConnectionString, sqlStr);
 
                         EvveRen.Common.CommonOper.BindWorkstage(ref Trvw_Navigation, (CreateTreeNode)Trvw_Navigation.SelectedNode.Parent);
-                        Trvw_Navigation.LabelEdit = false;
+                        Trvw_Navigation.LabelEdit = isAdds = false;
                     }
                     catch (System.Data.SqlClient.SqlException exp)
                     {

@@ -75,8 +75,12 @@ namespace EvveRen.Tests
             Type(t, "  粗磨 ");
             Assert.Equal(new[] { "粗磨" }, Names(namesSql, P("@w", wc)));
             Assert.Equal("粗磨", Node(t, wcName).Nodes.Cast<TreeNode>().Single().Text);
-
+            // Renaming the saved node ended with Esc keeps it.
             t.SelectedNode = Node(t, "粗磨");
+            t.SelectedNode.BeginEdit();
+            Type(t, null);
+            Assert.NotNull(Node(t, "粗磨"));
+
             t.SelectedNode.BeginEdit();
             Type(t, "精磨");
             Assert.Equal(new[] { "精磨" }, Names(namesSql, P("@w", wc)));
