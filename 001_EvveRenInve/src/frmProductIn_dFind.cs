@@ -74,6 +74,7 @@ namespace EvveRen.Inve
                     new SqlParameter("@WhId", WhId ?? System.DBNull.Value));
                 frm.Text = "库存列表";
             }
+            frm.GDVW_Browse.OptionsView.ShowGroupPanel = false;
             frm.MultiSelectRow = true;
             DialogResult result = frm.ShowDialog();
             if (result == DialogResult.OK)

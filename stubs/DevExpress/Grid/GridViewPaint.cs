@@ -370,9 +370,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool ctrl = (Control.ModifierKeys & Keys.Control) != 0, shift = (Control.ModifierKeys & Keys.Shift) != 0;
             if (hi.RowHandle != focused)
             {
+                // Ctrl/Shift+click adds to the selection held before the focus moved.
+                var before = new List<object>(selected);
+                object anchor = selectAnchor;
                 FocusedRowHandle = hi.RowHandle;
                 if (focused != hi.RowHandle) return;
-                if (OptionsSelection.MultiSelect && (ctrl || shift)) { selected.Clear(); ClickSelect(hi.RowHandle, ctrl, shift); }
+                if (OptionsSelection.MultiSelect && (ctrl || shift)) { selected.Clear(); selected.UnionWith(before); selectAnchor = anchor; ClickSelect(hi.RowHandle, ctrl, shift); }
             }
             else ClickSelect(hi.RowHandle, ctrl, shift);
             if (hi.Column != null) FocusedColumn = hi.Column;
