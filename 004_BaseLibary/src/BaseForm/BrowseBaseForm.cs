@@ -78,12 +78,7 @@ namespace BaseLibary.BaseForm
 
         private void Query()
         {
-            DataTable dt = new DataTable();
-            using (SqlDataAdapter da = new SqlDataAdapter(sql, DAL.FormDalTool.Conn(connString)))
-            {
-                foreach (SqlParameter p in parameters) da.SelectCommand.Parameters.Add(((System.ICloneable)p).Clone());
-                da.Fill(dt);
-            }
+            DataTable dt = FormDalTool.FillDataTable(sql, connString, parameters);
             grid.DataSource = dt;
             toolspST_ExecRecordSTMsg.Text = "共 " + dt.Rows.Count + " 条记录";
         }

@@ -61,11 +61,16 @@ namespace BaseLibary.DAL
             }
         }
 
-        public DataTable FillDataTable(string sql, string connString)
+        public DataTable FillDataTable(string sql, string connString, params SqlParameter[] parameters)
         {
             DataTable dt = new DataTable();
             using (SqlDataAdapter da = new SqlDataAdapter(sql, Conn(connString)))
+            {
+                da.SelectCommand.Parameters.AddRange(parameters);
                 da.Fill(dt);
+                // Frees the parameters for the next query with them (a list's 刷新).
+                da.SelectCommand.Parameters.Clear();
+            }
             return dt;
         }
 
