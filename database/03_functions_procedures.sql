@@ -182,7 +182,8 @@ END
 GO
 
 -- tr_ProductOut_d_Store: the stock-out save takes a new line's quantity off its stock row itself; a changed
--- or removed line (voucher edit or delete) gives back the difference.
+-- or removed line (voucher edit or delete) gives back the difference; a line moved to another stock row
+-- gives its quantity back to the old row and takes it from the new one.
 CREATE TRIGGER dbo.tr_ProductOut_d_Store ON dbo.ProductOut_d
 AFTER UPDATE, DELETE
 AS
@@ -191,7 +192,7 @@ BEGIN
     UPDATE dbo.ProductStore
     SET Qty = Qty + ISNULL((SELECT SUM(D.Qty) FROM deleted D WHERE D.PsId = ProductStore.PsId), 0)
                   - ISNULL((SELECT SUM(I.Qty) FROM inserted I WHERE I.PsId = ProductStore.PsId), 0)
-    WHERE PsId IN (SELECT PsId FROM deleted)
+    WHERE PsId IN (SELECT PsId FROM deleted) OR PsId IN (SELECT PsId FROM inserted)
 END
 GO
 

@@ -210,6 +210,7 @@ namespace EvveRen.Inve
             this.GVProductInData.OptionsView.ShowGroupPanel = false;
             this.GVProductInData.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.GVProductInData_CustomDrawCell);
             this.GVProductInData.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.GVProductInData_ShowingEditor);
+            this.GVProductInData.DoubleClick += new System.EventHandler(this.GVProductInData_DoubleClick);
             // 
             // colPIId
             // 
@@ -438,6 +439,7 @@ namespace EvveRen.Inve
             this.GVProductOutData.OptionsCustomization.AllowSort = false;
             this.GVProductOutData.OptionsView.ColumnAutoWidth = false;
             this.GVProductOutData.OptionsView.ShowGroupPanel = false;
+            this.GVProductOutData.DoubleClick += new System.EventHandler(this.GVProductOutData_DoubleClick);
             // 
             // colPoId
             // 

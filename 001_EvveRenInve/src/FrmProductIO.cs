@@ -416,7 +416,7 @@ namespace EvveRen.Inve
             DataTable TB_Child_d = new DataTable();
             EvveRen.Common.CommonOper.ReplaceStr(ref TB_Child_d);
             string memo = ds_ProductIO1.Tables["ProductIO_m"].Rows[0]["Memo"].ToString().Trim();
-            SqlParameter[] inParams = new SqlParameter[] { new SqlParameter("@Memo", memo) };
+            System.Collections.Generic.List<SqlParameter> inParams = new System.Collections.Generic.List<SqlParameter> { new SqlParameter("@Memo", memo) };
             int i = 0;
             switch (base.CurrFormEditMode)
             {
@@ -509,10 +509,13 @@ namespace EvveRen.Inve
                                             break;
                                         case DataRowState.Modified:
                                             inSql += string.Format(
-                                                @" UPDATE dbo.ProductIn_d SET Qty = {0} WHERE PIId = {1}; ",
+                                                @" UPDATE dbo.ProductIn_d SET Qty = {0}, QcNo = @QcNo{2}, CryID = @CryID{2}, Location = @Location{2} WHERE PIId = {1}; ",
                                                 TB_Child_d.Rows[i]["Qty"].ToString(),
-                                                TB_Child_d.Rows[i]["PIId", DataRowVersion.Original].ToString()
+                                                TB_Child_d.Rows[i]["PIId", DataRowVersion.Original].ToString(), i
                                                 );
+                                            inParams.Add(new SqlParameter("@QcNo" + i, TB_Child_d.Rows[i]["QcNo"].ToString().Trim()));
+                                            inParams.Add(new SqlParameter("@CryID" + i, TB_Child_d.Rows[i]["CryID"]));
+                                            inParams.Add(new SqlParameter("@Location" + i, TB_Child_d.Rows[i]["Location"].ToString().Trim()));
                                             break;
                                         case DataRowState.Deleted:
                                             inSql += string.Format(
@@ -545,10 +548,11 @@ namespace EvveRen.Inve
                                             break;
                                         case DataRowState.Modified:
                                             inSql += string.Format(
-                                                @" UPDATE dbo.ProductOut_d SET Qty = {0} WHERE PoId = {1}; ",
+                                                @" UPDATE dbo.ProductOut_d SET Qty = {0}, PsId = @PsId{2} WHERE PoId = {1}; ",
                                                 TB_Child_d.Rows[i]["Qty"].ToString(),
-                                                TB_Child_d.Rows[i]["PoId", DataRowVersion.Original].ToString()
+                                                TB_Child_d.Rows[i]["PoId", DataRowVersion.Original].ToString(), i
                                                 );
+                                            inParams.Add(new SqlParameter("@PsId" + i, TB_Child_d.Rows[i]["PsId"]));
                                             break;
                                         case DataRowState.Deleted:
                                             inSql += string.Format(
@@ -571,10 +575,10 @@ namespace EvveRen.Inve
                     switch (CurrFormType)
                     {
                         case FormType.NormalInFormType:
-                            TB_T = EvveRen.ManuManage.SqlHelper.ExecuteDataTable(EvveRen.ManuManage.PMModules.DbConnectionString, CommandType.Text, inSql, inParams);
+                            TB_T = EvveRen.ManuManage.SqlHelper.ExecuteDataTable(EvveRen.ManuManage.PMModules.DbConnectionString, CommandType.Text, inSql, inParams.ToArray());
                             break;
                         case FormType.NormalOutFromType:
-                            TB_T = EvveRen.ManuManage.SqlHelper.ExecuteDataTable(EvveRen.ManuManage.PMModules.DbConnectionString2, CommandType.Text, inSql, inParams);
+                            TB_T = EvveRen.ManuManage.SqlHelper.ExecuteDataTable(EvveRen.ManuManage.PMModules.DbConnectionString2, CommandType.Text, inSql, inParams.ToArray());
                             break;
                     }
                     No = TB_T.Rows[0]["No"].ToString();
@@ -882,6 +886,33 @@ namespace EvveRen.Inve
                     e.Appearance.BackColor = System.Drawing.Color.SkyBlue;
                 }
             }
+        }
+
+        /// <summary>
+        /// 双击打开入库明细：新增、编辑时可修改（已审核的明细除外），否则只读
+        /// </summary>
+        private void GVProductInData_DoubleClick(object sender, EventArgs e)
+        {
+            if (GVProductInData.RowCount <= 0) return;
+            frmProductIn_d wPid = new frmProductIn_d();
+            wPid.IsR = !(base.CurrFormEditMode == BaseEnum.FormEditMode.AddMode || base.CurrFormEditMode == BaseEnum.FormEditMode.EditMode) || Convert.ToBoolean(GVProductInData.GetFocusedRowCellValue("IsAudit"));
+            wPid.Dt = ds_ProductIO1.Tables["ProductIn_d"];
+            wPid.Dr = GVProductInData.GetFocusedDataRow();
+            wPid.ShowDialog();
+        }
+
+        /// <summary>
+        /// 双击打开出库明细：新增、编辑时可修改，否则只读
+        /// </summary>
+        private void GVProductOutData_DoubleClick(object sender, EventArgs e)
+        {
+            if (GVProductOutData.RowCount <= 0) return;
+            frmProductOut_d wPod = new frmProductOut_d();
+            wPod.IsR = !(base.CurrFormEditMode == BaseEnum.FormEditMode.AddMode || base.CurrFormEditMode == BaseEnum.FormEditMode.EditMode);
+            wPod.WhId = lokWhId.EditValue;
+            wPod.Dt = ds_ProductIO1.Tables["ProductOut_d"];
+            wPod.Dr = GVProductOutData.GetFocusedDataRow();
+            wPod.ShowDialog();
         }
 
         /// <summary>

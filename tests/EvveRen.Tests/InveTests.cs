@@ -95,6 +95,21 @@ namespace EvveRen.Tests
             };
         }
 
+        // Double-clicks the focused line of the voucher's grid; editor handles the line editor it opens, the rest of
+        // the script the windows that editor opens.
+        private static void Edit(FrmProductIO f, Action<Form> editor, params object[] more)
+        {
+            Ui.Answer(new object[] { new Action<Form>(d => d.BeginInvoke(new MethodInvoker(() => editor(d)))) }.Concat(more).ToArray());
+            Ui.Call(Lines(f).GridControl, "OnDoubleClick", EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        private static void Picker(Form editor, string name)
+        {
+            ButtonEdit b = Ui.Get<ButtonEdit>(editor, name);
+            b.PerformClick(b.Properties.Buttons[0]);
+        }
+
         private static void Header(FrmProductIO f, object wiCId, object whId)
         {
             Ui.Get<LookUpEdit>(f, "lokWiCId").EditValue = wiCId;
@@ -311,6 +326,13 @@ namespace EvveRen.Tests
             Ui.Call(f, "GetData", "IJ11W8");
             Ui.Tool(f, 1);
             Assert.False(Type(Lines(f), 0, "Qty", 1m));
+            bool readOnly = false;
+            Edit(f, d =>
+            {
+                readOnly = Ui.Get<SpinEdit>(d, "spin_Qry").Properties.ReadOnly;
+                Ui.Get<SimpleButton>(d, "btn_Cancel").PerformClick();
+            });
+            Assert.True(readOnly);
             Ui.Answer();
             Menu(f, "toolStripMenuItem2");
             Assert.Equal(new[] { "该明细已审核，不允许删除！" }, Ui.Messages);
@@ -342,6 +364,94 @@ namespace EvveRen.Tests
             Assert.Equal(new[] { "是否要删除！" }, Ui.Messages);
             Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.ProductOut_d WHERE PioNo = 'OJ11W8'"));
             Assert.Equal(10m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", PsId("J11W8"))));
+            f.Close();
+        }
+
+        [Fact]
+        public void Stock_in_line_editor_opens_on_double_click_and_its_changes_are_saved()
+        {
+            Qc("J11W13", 10);
+            Qc("J11W14", 6);
+            FrmProductIO f = Open(true);
+            Ui.Tool(f, 0);
+            Header(f, 1, 1);
+            Ui.Answer(Pick("QcNo", "QCJ11W13"));
+            Menu(f, "toolStripMenuItem4");
+            string refused = null;
+            Edit(f, d =>
+            {
+                Ui.Get<SpinEdit>(d, "spin_Qry").EditValue = 11m;
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+                refused = Ui.Get<SpinEdit>(d, "spin_Qry").ErrorText;
+                Ui.Get<SpinEdit>(d, "spin_Qry").EditValue = 7m;
+                Ui.Get<TextEdit>(d, "txt_Location").EditValue = "A-01";
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+            });
+            Assert.Equal("入库数量不允许大于品检数量！", refused);
+            GridView v = Lines(f);
+            Assert.Equal("7 A-01", Convert.ToDecimal(v.GetRowCellValue(0, "Qty")).ToString("0") + " " + v.GetRowCellValue(0, "Location"));
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Assert.Empty(Ui.Messages);
+            string no = Ui.Get<TextEdit>(f, "txt_PioNo").Text.Trim();
+            Assert.Equal("A-01", App.Scalar("SELECT S.Location FROM dbo.ProductStore S JOIN dbo.ProductIn_d I ON I.PIId = S.PIId WHERE I.PioNo = @n", P("@n", no)));
+            Ui.Tool(f, 1);
+            Edit(f, d =>
+            {
+                Picker(d, "btn_QcNo");
+                Ui.Get<TextEdit>(d, "txt_Location").EditValue = "B-02";
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+            }, Pick("QcNo", "QCJ11W14"));
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Assert.Empty(Ui.Messages);
+            DataRow line = App.Query("SELECT I.QcNo, I.Qty, S.Location, S.Qty SQty FROM dbo.ProductIn_d I JOIN dbo.ProductStore S ON S.PIId = I.PIId WHERE I.PioNo = @n", P("@n", no)).Rows[0];
+            Assert.Equal("QCJ11W14 6 B-02 6", line["QcNo"] + " " + ((decimal)line["Qty"]).ToString("0") + " " + line["Location"] + " " + ((decimal)line["SQty"]).ToString("0"));
+            Assert.Equal(10m, App.Scalar("SELECT RemQty FROM dbo.ProductQc_d WHERE QcNo = 'QCJ11W13'"));
+            bool readOnly = false;
+            Edit(f, d =>
+            {
+                readOnly = Ui.Get<ButtonEdit>(d, "btn_QcNo").Properties.ReadOnly && Ui.Get<TextEdit>(d, "txt_Location").Properties.ReadOnly;
+                Ui.Get<SimpleButton>(d, "btn_Cancel").PerformClick();
+            });
+            Assert.True(readOnly);
+            f.Close();
+        }
+
+        [Fact]
+        public void Stock_out_line_editor_opens_on_double_click_and_its_changes_are_saved()
+        {
+            Qc("J11W15", 10);
+            Qc("J11W16", 8);
+            StockIn("J11W15", 10);
+            StockIn("J11W16", 8);
+            object ps15 = PsId("J11W15"), ps16 = PsId("J11W16");
+            App.Exec("INSERT INTO dbo.ProductIO_m (PioNo, WiCId, WhId, IoDate) VALUES ('OJ11W15', 2, 1, GETDATE())");
+            App.Exec("INSERT INTO dbo.ProductOut_d (PioNo, PsId, Qty) VALUES ('OJ11W15', @p, 3)", P("@p", ps15));
+            App.Exec("UPDATE dbo.ProductStore SET Qty = 7 WHERE PsId = @p", P("@p", ps15));
+            FrmProductIO f = Open(false);
+            Ui.Call(f, "GetData", "OJ11W15");
+            Ui.Tool(f, 1);
+            string refused = null;
+            Edit(f, d =>
+            {
+                Picker(d, "btn_PioNo");
+                Ui.Get<SpinEdit>(d, "spin_Qty").EditValue = 9m;
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+                refused = Ui.Get<SpinEdit>(d, "spin_Qty").ErrorText;
+                Ui.Get<SpinEdit>(d, "spin_Qty").EditValue = 2m;
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+            }, Pick("PsId", ps16));
+            Assert.StartsWith("出库数量不允许大于库存数量！ 现库存量：8", refused);
+            Assert.Equal(ps16, Lines(f).GetRowCellValue(0, "PsId"));
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Assert.Empty(Ui.Messages);
+            DataRow line = App.Query("SELECT PsId, Qty FROM dbo.ProductOut_d WHERE PioNo = 'OJ11W15'").Rows[0];
+            Assert.Equal(ps16, line["PsId"]);
+            Assert.Equal(2m, line["Qty"]);
+            Assert.Equal(10m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps15)));
+            Assert.Equal(6m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps16)));
             f.Close();
         }
 
