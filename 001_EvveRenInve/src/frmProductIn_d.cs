@@ -113,6 +113,8 @@ namespace EvveRen.Inve
             Dr["CryNo"] = this.txt_CryNo.Text.Trim();
             Dr["Level"] = this.lue_Level.EditValue;
             Dr["QQty"] = this.txt_QryQc.Text.Trim();
+            // A line re-picked here carries that pick's unreceived quantity for the voucher's save check.
+            if (this.txt_QryQc.Tag != null) Dr["RemQty"] = this.txt_QryQc.Tag;
             // An empty quantity is stored as DBNull rather than 0, keeping an unset value apart
             // from a real zero.
             Dr["Qty"] = this.spin_Qry.Text.Trim().Equals("") ? DBNull.Value : this.spin_Qry.EditValue;

@@ -123,6 +123,8 @@ namespace EvveRen.Inve
             Dr["Level"] = this.lue_Level.EditValue;
             // An empty quantity is written as DBNull rather than as an empty string.
             Dr["Qty"] = this.spin_Qty.Text.Trim().Equals("") ? System.DBNull.Value : this.spin_Qty.EditValue;
+            // A line re-picked here carries that stock row's quantity for the voucher's save check.
+            if (this.txt_PsId.Tag != null) Dr["RQty"] = this.txt_PsId.Tag;
             if (IsAdd)
             {
                 // Only a new row needs adding. An edited row already belongs to Dt.
@@ -228,6 +230,7 @@ namespace EvveRen.Inve
                     {
                         this.btn_PioNo.Text = SelectRow["PioNo"].ToString();
                         this.txt_PsId.Text = SelectRow["PsId"].ToString();
+                        this.txt_PsId.Tag = SelectRow["Qty"];
                         this.txt_CryNo.Text = SelectRow["CryNo"].ToString();
                         // The grade code goes into the lookup, which shows its text.
                         this.lue_Level.EditValue = SelectRow["Level"];

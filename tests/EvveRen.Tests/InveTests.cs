@@ -370,8 +370,8 @@ namespace EvveRen.Tests
         [Fact]
         public void Stock_in_line_editor_opens_on_double_click_and_its_changes_are_saved()
         {
-            Qc("J11W13", 10);
-            Qc("J11W14", 6);
+            Qc("J11W13", 6);
+            Qc("J11W14", 10);
             FrmProductIO f = Open(true);
             Ui.Tool(f, 0);
             Header(f, 1, 1);
@@ -380,13 +380,14 @@ namespace EvveRen.Tests
             string refused = null;
             Edit(f, d =>
             {
+                Picker(d, "btn_QcNo");
                 Ui.Get<SpinEdit>(d, "spin_Qry").EditValue = 11m;
                 Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
                 refused = Ui.Get<SpinEdit>(d, "spin_Qry").ErrorText;
                 Ui.Get<SpinEdit>(d, "spin_Qry").EditValue = 7m;
                 Ui.Get<TextEdit>(d, "txt_Location").EditValue = "A-01";
                 Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
-            });
+            }, Pick("QcNo", "QCJ11W14"));
             Assert.Equal("入库数量不允许大于品检数量！", refused);
             GridView v = Lines(f);
             Assert.Equal("7 A-01", Convert.ToDecimal(v.GetRowCellValue(0, "Qty")).ToString("0") + " " + v.GetRowCellValue(0, "Location"));
@@ -401,13 +402,13 @@ namespace EvveRen.Tests
                 Picker(d, "btn_QcNo");
                 Ui.Get<TextEdit>(d, "txt_Location").EditValue = "B-02";
                 Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
-            }, Pick("QcNo", "QCJ11W14"));
+            }, Pick("QcNo", "QCJ11W13"));
             Ui.Answer();
             Ui.Tool(f, 4);
             Assert.Empty(Ui.Messages);
             DataRow line = App.Query("SELECT I.QcNo, I.Qty, S.Location, S.Qty SQty FROM dbo.ProductIn_d I JOIN dbo.ProductStore S ON S.PIId = I.PIId WHERE I.PioNo = @n", P("@n", no)).Rows[0];
-            Assert.Equal("QCJ11W14 6 B-02 6", line["QcNo"] + " " + ((decimal)line["Qty"]).ToString("0") + " " + line["Location"] + " " + ((decimal)line["SQty"]).ToString("0"));
-            Assert.Equal(10m, App.Scalar("SELECT RemQty FROM dbo.ProductQc_d WHERE QcNo = 'QCJ11W13'"));
+            Assert.Equal("QCJ11W13 6 B-02 6", line["QcNo"] + " " + ((decimal)line["Qty"]).ToString("0") + " " + line["Location"] + " " + ((decimal)line["SQty"]).ToString("0"));
+            Assert.Equal(10m, App.Scalar("SELECT RemQty FROM dbo.ProductQc_d WHERE QcNo = 'QCJ11W14'"));
             bool readOnly = false;
             Edit(f, d =>
             {
@@ -452,6 +453,19 @@ namespace EvveRen.Tests
             Assert.Equal(2m, line["Qty"]);
             Assert.Equal(10m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps15)));
             Assert.Equal(6m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps16)));
+            Ui.Tool(f, 0);
+            Header(f, 2, 1);
+            Ui.Answer(Pick("PsId", ps16));
+            Menu(f, "toolStripMenuItem1");
+            Edit(f, d =>
+            {
+                Picker(d, "btn_PioNo");
+                Ui.Get<SimpleButton>(d, "btn_Ok").PerformClick();
+            }, Pick("PsId", ps15));
+            Ui.Answer();
+            Ui.Tool(f, 4);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(0m, App.Scalar("SELECT Qty FROM dbo.ProductStore WHERE PsId = @p", P("@p", ps15)));
             f.Close();
         }
 
