@@ -283,9 +283,8 @@ namespace EvveRen.Base
         public static string FiltrateText(string inputString, int maxLength)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            // Trim runs before the null check, so a null input throws here rather than being
-            // returned.
-            inputString = inputString.Trim();
+            // Trim runs before the null check and leaves a null input as null.
+            inputString = inputString == null ? null : inputString.Trim();
             if ((inputString != null) && (inputString != String.Empty))
             {
                 //去除前后空格
@@ -300,7 +299,7 @@ namespace EvveRen.Base
                 inputString = inputString.Replace("\'", "\'\'");
             }
             // An empty or all-space input comes back as an empty string.
-            return inputString.ToString();
+            return inputString;
         }
         /// <summary>
         /// (非)字典表初始化表格
