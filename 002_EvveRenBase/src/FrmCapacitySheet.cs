@@ -762,7 +762,7 @@ namespace EvveRen.Base
 				// current version.
 				if (dt.Rows[i].RowState != DataRowState.Deleted)
 				{
-					if (dt.Rows[i]["TeId"].ToString() == "-1")
+					if (dt.Rows[i].IsNull("TeId") || dt.Rows[i]["TeId"].ToString() == "-1")
 					{
 						MessageBox.Show("请在新增行中选择工艺！");
 						return rob = true;

@@ -332,6 +332,10 @@ namespace EvveRen.Tests
                 "请在新增行中填写加工周期，不允许小于或等于‘0’！", "同一产能类别中工艺不允许重复！", "请在新增行中选择工艺！" }, Ui.Messages);
             Assert.Equal(2, v.RowCount);
             Assert.Equal("", Sheet("J13CK"));
+            Cell(v, 1, "TeId", DBNull.Value);
+            Ui.Tool(f, 4);
+            Assert.Equal("请在新增行中选择工艺！", Ui.Messages.Last());
+            Assert.Equal("", Sheet("J13CK"));
             Cell(v, 1, "TeId", TeId("J13CK", "研磨"));
             Ui.Tool(f, 4);
             Assert.Equal("切割,1.0,1.0,1;研磨,2.0,2.0,2", Sheet("J13CK"));
