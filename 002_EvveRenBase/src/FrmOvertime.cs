@@ -163,9 +163,9 @@ namespace EvveRen.Base
 					}
 					else
 					{
-						// On failure the delete is cancelled. The marked row stays in the table
-						// until a reload or RejectChanges.
+						// On failure the delete is cancelled and the marked row is restored.
 						e.Cancel = true;
+						dsOvertime1.Tables["Overtime"].Rows[0].RejectChanges();
 						CurrencyOvertime.CancelCurrentEdit();
 					}
 				}	
