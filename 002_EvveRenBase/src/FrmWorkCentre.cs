@@ -323,6 +323,7 @@ namespace EvveRen.Base
                 if (MessageBox.Show("确认删除当前选中" + intSel.Length.ToString() + "条记录？", "删除提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.No) return;
                 string sql = string.Empty;
                 string sInfo = string.Empty;
+                Array.Sort(intSel);
                 // Rows are walked from the last selected index down, so deleting one row does not
                 // shift the indices of rows still to be processed.
                 for (int i = intSel.Length - 1; i > -1; i--)
