@@ -24,9 +24,8 @@ namespace EvveRen.Comp
 
         private void BindCmd()
         {
-            // The NULL row gives the order type lookup a "clear" entry. Picking it sets the text
-            // to the clear label, which is not empty, so the order type filter still applies with
-            // a null value.
+            // The NULL row gives the order type lookup a "clear" entry. Picking it leaves a null
+            // value, so the order type filter is skipped.
             CommonOper.BindCmd(ref lue_OrderType , EvveRen.ManuManage.PMModules.DbConnectionString, " SELECT NULL DICode,'-----清除-----' DIText union  SELECT DICode,DIText FROM dbo.IDItems WHERE IDCode='1001'  ", "DICode", "DIText");
 
             CommonOper.BindCmd(ref lue_DOrderType, EvveRen.ManuManage.PMModules.DbConnectionString, 
@@ -88,7 +87,7 @@ namespace EvveRen.Comp
                     WStr += " C.IsAudit =0 AND ";
                     break;
             }
-            if (lue_OrderType.Text.Trim() != string.Empty)
+            if (lue_OrderType.EditValue != null && lue_OrderType.EditValue.ToString().Trim() != string.Empty)
             {
                 WStr += " C.OrderType = '" + lue_OrderType.EditValue.ToString().Trim().Replace("'", "''") + "' AND ";
             }
