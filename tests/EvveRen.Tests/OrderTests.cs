@@ -608,7 +608,7 @@ namespace EvveRen.Tests
         {
             string report = System.IO.Path.Combine(Application.StartupPath, "Report");
             System.IO.Directory.CreateDirectory(report);
-            System.IO.File.Copy(System.IO.Path.Combine(App.FindUp("003_EvveRenComp"), "Report", "BreakPlate_d.frx"), System.IO.Path.Combine(report, "BreakPlate_d.frx"), true);
+            System.IO.File.Copy(System.IO.Path.Combine(App.FindUp("EvveRen.Comp"), "Report", "BreakPlate_d.frx"), System.IO.Path.Combine(report, "BreakPlate_d.frx"), true);
             string parent = Plan("WS-BP5", 10, "KDP-BP5", 0);
             var form = NewSplit(Ui.Open<frmBreakPlate_m>(), parent, 5, 10);
             Ui.Answer();
