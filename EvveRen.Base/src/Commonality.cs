@@ -283,8 +283,6 @@ namespace EvveRen.Base
         public static string FiltrateText(string inputString, int maxLength)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            // Trim runs before the null check and leaves a null input as null.
-            inputString = inputString == null ? null : inputString.Trim();
             if ((inputString != null) && (inputString != String.Empty))
             {
                 //去除前后空格
