@@ -793,7 +793,7 @@ namespace EvveRen.Base
                         {
                             if (base.CurrFormEditMode == BaseEnum.FormEditMode.ADD)
                             {
-                                maCaId = Convert.ToInt32(FormDalTool.FillDataTable("SELECT ISNULL(MAX(MaCaId),0) FROM MatCategory ", PMModules.DbConnectionString).Rows[0][0].ToString());
+                                maCaId = Convert.ToInt32(this.dt_MatCategory.Rows[0]["MaCaId"]);
                                 str2 = "MatFormats_" + maCaId;
                                 string[] strSqls = new string[] { "CREATE TABLE [dbo].[" + str2 + "]([ID] [int] IDENTITY(1,1) NOT NULL) ON [PRIMARY]" };
                                 if (FormDalTool.ExecstrSqls(strSqls, PMModules.DbConnectionString, ref strMsgErr) && (this.dt_MatFormats.Rows.Count > 0))
@@ -810,6 +810,13 @@ namespace EvveRen.Base
                                     {
                                         maCaId = 0;
                                     }
+                                }
+                                if (strMsgErr != string.Empty)
+                                {
+                                    MessageBox.Show("返回错误：" + strMsgErr);
+                                    e.IsOptSuccess = false;
+                                    e.Cancel = true;
+                                    return;
                                 }
                             }
                             else

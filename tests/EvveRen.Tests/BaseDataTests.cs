@@ -501,6 +501,15 @@ namespace EvveRen.Tests
                 Assert.Equal(new[] { "用字母或下划线开头!", "用字母、数字或下划线构成!", "输入的列标识已经存在！", "不允许为空！" }, errors);
                 Ui.Tool(f, 5);
                 Assert.Equal(0, App.Scalar("SELECT COUNT(*) FROM dbo.MatCategory WHERE MaCaCode = 'J12C'"));
+
+                // A column named like the table's own ID can't be added to MatFormats_n: the save says so.
+                Ui.Tool(f, 0);
+                code.Text = "J12E";
+                name.Text = "J12错列";
+                NewFormat(v, "ID", "编号", "数字");
+                Ui.Answer();
+                Ui.Tool(f, 4);
+                Assert.StartsWith("返回错误：", Assert.Single(Ui.Messages));
             }
             finally { f.Close(); }
         }
