@@ -690,7 +690,7 @@ namespace EvveRen.Base
                     }
                 }
             }
-            if (gridView1.GetFocusedDataRow() != null)
+            if (gridView1.GetFocusedDataRow() != null && gridView1.GetFocusedDataRow()["PageNo"].ToString().Trim() != string.Empty)
             {
                 // The view is filtered to the newly focused page, so only that page's work centres
                 // are ticked below.
@@ -710,7 +710,8 @@ namespace EvveRen.Base
             }
             else
             {
-                // With no focused page, every work centre is shown unticked.
+                // With no focused page, or one without a page number yet, every work centre is
+                // shown unticked.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     dt.Rows[i]["colsel"] = false;
