@@ -7,7 +7,7 @@ GO
 -- Every module right for the administrator. The ints follow EvveRen.ManuManage's enums, numbered
 -- consecutively in the order of manumanage-common-missing.md §1.2/§1.3, aliases sharing one value:
 -- ModuleIdEnum 0 CP_NormalInForm_UIInfo, 1 CP_NormalOutFormType_UIInfo, 2 ProcessCalendar,
--- 3 NewCapacitySheet, 4 CRAFTCARDINFORMATION, 5 系统_基础信息_工序Id, 6 Overtime, 7 WorkCenter,
+-- 3 NewCapacitySheet, 4 CRAFTCARDINFORMATION, 5 系统_基础信息_部门Id, 6 Overtime, 7 WorkCenter,
 -- 8 CapacityCategory_00800, 9 进入工装夹具产能类别定义, 10 BaseParamSet_Technics, 11 工序,
 -- 12 frmBreakPlateModuleId, 13 订单信息管理, 14 车间派工模块, 15 COMP_MANUDISPLACEMENT, 16 MES_mrpgage,
 -- 17 ProductQc;

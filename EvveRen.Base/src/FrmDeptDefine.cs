@@ -48,7 +48,7 @@ namespace EvveRen.Base
         {
             // Without edit permission, add, delete and label editing are hidden or disabled for
             // the whole session, because this is checked only on load.
-            allowEdit = PMModules.Censor.License(ModuleIdEnum.系统_基础信息_工序Id, ModulePopedomEnum.编辑);
+            allowEdit = PMModules.Censor.License(ModuleIdEnum.系统_基础信息_部门Id, ModulePopedomEnum.编辑);
             if (!allowEdit)
             {
                 tool_New.Visible = false;

@@ -10,7 +10,7 @@ namespace EvveRen.ManuManage
         ProcessCalendar,
         NewCapacitySheet,
         CRAFTCARDINFORMATION,
-        系统_基础信息_工序Id,
+        系统_基础信息_部门Id,
         Overtime,
         WorkCenter,
         CapacityCategory_00800,
